@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class Door089KeyboardButton : tk2dUIBaseItemControl
+{
+    public KeyboardController keyboardController;
+    private GameManager gameManager;
+    public RoomController controller;
+    
+    void Start()
+    {
+        gameManager = GameObject.FindGameObjectWithTag ("GameManager").GetComponent<GameManager>();
+    }
+
+    /// <summary>
+    /// Hooking in OnEnable and unhooking in OnDisable means re-enabling never adds a second Clicked
+    /// handler.
+    /// </summary>
+    void OnEnable()
+    {
+        if (uiItem)
+        {
+            uiItem.OnClick += Clicked;
+        }
+    }
+
+    void OnDisable()
+    {
+        if (uiItem)
+        {
+            uiItem.OnClick -= Clicked;
+        }
+    }
+
+    public void Clicked()
+	{
+        // Ignored once the door state is non-zero.
+        if (gameManager.GetDoorState() == 0)
+        {
+            AudioSource.PlayClipAtPoint(gameManager.sndBeep2,Camera.main.transform.position);
+            keyboardController.ToggleKeyboard();
+        }
+    }
+}
