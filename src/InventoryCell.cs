@@ -1,0 +1,53 @@
+using UnityEngine;
+
+/// <summary>
+/// One cell of the inventory bar (tagged "Cell1", "Cell2", ...): the item it holds.
+/// </summary>
+public class InventoryCell : MonoBehaviour
+{
+    public PickedItem item;
+
+    /// <summary>
+    /// Uses up the cell's item: it leaves the inventory and, with destroyItem, its object is
+    /// destroyed. The items after it move up.
+    /// </summary>
+    public void ExtractItem(bool destroyItem = true)
+    {
+        PickedItem used = item;
+        SetAsDeselected();
+        item = null;
+        if (destroyItem && used != null)
+        {
+            Destroy(used.gameObject);
+        }
+        GameManager.Instance.GetInventoryController().CleanUp();
+    }
+
+    /// <summary>
+    /// Clears the selection; the item stays in the cell.
+    /// </summary>
+    public void SetAsDeselected()
+    {
+        InventoryController inventory = GameManager.Instance.GetInventoryController();
+        if (inventory.GetActiveCell() == this)
+        {
+            inventory.Select(null);
+        }
+    }
+
+    public void Put(PickedItem newItem)
+    {
+        item = newItem;
+        newItem.transform.SetParent(transform);
+        newItem.transform.localPosition = Vector3.zero;
+    }
+
+    /// <summary>
+    /// Whether the item still sits in this cell.
+    /// </summary>
+    public bool Holds(PickedItem candidate)
+    {
+        return candidate != null && candidate.transform.parent == transform
+            && candidate.transform.localPosition.x == 0 && candidate.transform.localPosition.y == 0;
+    }
+}

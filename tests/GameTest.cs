@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test gets an empty world with the game object, the menu and the inventory built as the
+/// start builds them, and a save file of its own.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+    protected readonly GameManager gameManager;
+
+    protected GameTest()
+    {
+        Host.Reset();
+        PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "rooms-test-" + Guid.NewGuid() + ".txt");
+        gameManager = Scene.BuildGame();
+    }
+
+    public void Dispose()
+    {
+        File.Delete(PlayerPrefs.path);
+        Host.Reset();
+    }
+
+    /// <summary>Shows the room and runs a frame so that its scripts start.</summary>
+    protected void Play(int roomId)
+    {
+        gameManager.OpenRoom(roomId);
+        Host.Step();
+    }
+
+    protected static void Tap(GameObject target)
+    {
+        Assert.True(Host.Tap(target), target.name + " cannot take a tap");
+    }
+
+    protected static int State(RoomController room)
+    {
+        return room.tutorialAnimator.GetInteger("State");
+    }
+
+    /// <summary>Room N's door is open and room N+1 is saved as reached.</summary>
+    protected void AssertSolved(int roomId)
+    {
+        Assert.Equal(GameManager.DoorState.Open, gameManager.GetDoorState());
+        Assert.Equal(roomId + 1, PlayerPrefs.GetInt("LastOpenedRoomID", 1));
+        Assert.Equal(1, PlayerPrefs.GetInt(string.Format("Room{0:000}State", roomId + 1), 0));
+    }
+
+    protected void AssertShut(int roomId)
+    {
+        Assert.Equal(GameManager.DoorState.Closed, gameManager.GetDoorState());
+        Assert.Equal(0, PlayerPrefs.GetInt(string.Format("Room{0:000}State", roomId + 1), 0));
+    }
+
+    /// <summary>An object that can be picked into the inventory, named as the rooms know it.</summary>
+    protected static PickedItem Item(string name, GameObject parent, bool pickable = true, float x = 0, float y = 0)
+    {
+        PickedItem item = Scene.Button(name, parent, x: x, y: y).AddComponent<PickedItem>();
+        item.enabled = pickable;
+        return item;
+    }
+
+    /// <summary>Picks the item up and selects it in its cell.</summary>
+    protected static void Use(PickedItem item)
+    {
+        Tap(item.gameObject);
+        Tap(item.gameObject);
+    }
+}
