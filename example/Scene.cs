@@ -18,13 +18,13 @@ public static class Scene
         return go;
     }
 
-    /// <summary>An object that takes taps: a collider and a tk2d UI item, sending onClick (and onDown, onRelease) to target.</summary>
+    /// <summary>An object that takes taps: a collider and a tk2d UI item, sending onClick (and onDown, onRelease) to target, or to itself.</summary>
     public static GameObject Button(string name, GameObject parent, GameObject target = null, string onClick = "", float x = 0, float y = 0, string onDown = "", string onRelease = "")
     {
         GameObject go = Make(name, parent, x, y);
         go.AddComponent<Collider>();
         tk2dUIItem item = go.AddComponent<tk2dUIItem>();
-        item.sendMessageTarget = target;
+        item.sendMessageTarget = target ?? go;
         item.SendMessageOnClickMethodName = onClick;
         item.SendMessageOnDownMethodName = onDown;
         item.SendMessageOnReleaseMethodName = onRelease;
@@ -106,7 +106,6 @@ public static class Scene
         for (int i = 0; i < 6; i++)
         {
             GameObject button = Button("Button" + i, room.gameObject, null, "ActivityLamp", i - 2.5f, -1);
-            button.GetComponent<tk2dUIItem>().sendMessageTarget = button;
             Sprite(button, "Button", "", "", "", "", "", "", "", "", "Button", "ButtonAction");
             Door008Button script = button.AddComponent<Door008Button>();
             script.button = button;
@@ -139,7 +138,6 @@ public static class Scene
         Button("Left", room.gameObject, room.gameObject, "Left", -3, -3);
         Button("Right", room.gameObject, room.gameObject, "Right", 3, -3);
         controller.lever = Button("Lever", room.gameObject, null, "", 4, 0, "OnDown", "OnRelease");
-        controller.lever.GetComponent<tk2dUIItem>().sendMessageTarget = controller.lever;
         Sprite(controller.lever, "LeverBottom", names);
         Door009Lever lever = controller.lever.AddComponent<Door009Lever>();
         lever.lever = controller.lever;

@@ -71,4 +71,28 @@ public abstract class GameTest : IDisposable
         Tap(item.gameObject);
         Tap(item.gameObject);
     }
+
+    /// <summary>The keypad panel (hidden) with its ten digit buttons and the room's code.</summary>
+    protected static KeyboardController Keypad(GameObject room, string code)
+    {
+        GameObject panel = Scene.Make("Keypad", room);
+        KeyboardController keypad = panel.AddComponent<KeyboardController>();
+        keypad.keyboard = panel;
+        keypad.validValue = code;
+        keypad.buttons = new tk2dUIItem[10];
+        for (int i = 0; i < 10; i++)
+        {
+            keypad.buttons[i] = Scene.Button("Digit" + i, panel).GetComponent<tk2dUIItem>();
+        }
+        panel.SetActive(false);
+        return keypad;
+    }
+
+    protected static void Enter(KeyboardController keypad, string digits)
+    {
+        foreach (char digit in digits)
+        {
+            Tap(keypad.buttons[digit - '0'].gameObject);
+        }
+    }
 }
