@@ -69,12 +69,12 @@ public static class Scene
     }
 
     /// <summary>
-    /// A room's root, built inactive at its place in the scene: the RoomController with its
+    /// A room's root, built inactive at the scene's origin: the RoomController with its
     /// tutorial animator and its door, and the doorway region whose tap goes through the open door.
     /// </summary>
     public static RoomController Room(GameManager gameManager, int roomId)
     {
-        GameObject root = Make("Room" + roomId, null, roomId * 20, 0);
+        GameObject root = Make("Room" + roomId);
         root.SetActive(false);
         RoomController room = root.AddComponent<RoomController>();
         room.roomId = roomId;

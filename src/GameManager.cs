@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The game's state, on the object tagged "GameManager": the room on screen and its door, the
-/// inventory, the sound bank and the menu's Continue. Every room lives in the one scene; showing a
-/// room moves the camera to it.
+/// inventory, the sound bank and the menu's Continue. Every room lives in the one scene, at the
+/// same place; only the room on screen is active.
 /// </summary>
 public class GameManager : MonoBehaviour
 {
@@ -87,7 +87,7 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Makes the room the active one, with its door closed, and moves the camera onto it.
+    /// Makes the room the active one, with its door closed, and the only room shown.
     /// </summary>
     public void OpenRoom(int roomId)
     {
@@ -95,12 +95,7 @@ public class GameManager : MonoBehaviour
         doorState = DoorState.Closed;
         foreach (RoomController room in rooms)
         {
-            if (room.roomId == roomId)
-            {
-                Vector3 position = room.transform.position;
-                position.z = Camera.main.transform.position.z;
-                Camera.main.transform.position = position;
-            }
+            room.gameObject.SetActive(room.roomId == roomId);
         }
     }
 

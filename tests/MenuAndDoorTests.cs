@@ -6,7 +6,8 @@ public class MenuAndDoorTests : GameTest
     [Fact]
     public void ContinueResumesAtTheSavedRoomOnlyWhenIdleAndWithinMaxRoom()
     {
-        Scene.BuildRoom8(gameManager);
+        Door008Controller room8 = Scene.BuildRoom8(gameManager);
+        Door009Controller room9 = Scene.BuildRoom9(gameManager);
         Host.Step();
         GameObject mainMenu = GameObject.Find("MainMenu");
         PlayerPrefs.SetInt("LastOpenedRoomID", 101);
@@ -20,7 +21,8 @@ public class MenuAndDoorTests : GameTest
         Tap(GameObject.Find("Continue"));
         Assert.Equal(8, gameManager.GetActiveRoomId());
         Assert.False(mainMenu.activeSelf);
-        Assert.Equal(160f, Camera.main.transform.position.x);
+        Assert.True(room8.gameObject.activeSelf);
+        Assert.False(room9.gameObject.activeSelf);
     }
 
     [Fact]
@@ -63,6 +65,7 @@ public class MenuAndDoorTests : GameTest
         room.controller.OpenDoor();
         Tap(GameObject.Find("Doorway8"));
         Assert.Equal(9, gameManager.GetActiveRoomId());
+        Assert.False(room.gameObject.activeSelf);
         Assert.Equal(GameManager.DoorState.Closed, gameManager.GetDoorState());
     }
 }
