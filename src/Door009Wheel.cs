@@ -57,20 +57,14 @@ public class Door009Wheel : MonoBehaviour
 
     /// <summary>
     /// Picks the tutorial state from how far the puzzle has got, judged by each animal's sprite id,
-    /// and from the wheel angle. In each stage the current animal's window gives 3 and other angles
-    /// give 1. Once the cake shows sprite id 10, the state is 0.
+    /// and from the wheel angle. In each stage the current animal's window gives 3, an angle one
+    /// Left turn away from it gives 2, and other angles give 1. Once the cake shows sprite id 10,
+    /// the state is 0.
     /// </summary>
     public void Tutorial()
     {
         if (panda.GetComponent<tk2dSprite>().spriteId != 5 )
         {
-            if (wheel.transform.eulerAngles.z > 125f)
-            {
-                if (wheel.transform.eulerAngles.z < 145f)
-                {
-                    controller.tutorialAnimator.SetInteger("State", 2);
-                }
-            }
             // The panda stage uses the 40–50 window, the same one Door009Controller checks.
             if (wheel.transform.eulerAngles.z > 40f && wheel.transform.eulerAngles.z < 50f)
             {
@@ -79,6 +73,13 @@ public class Door009Wheel : MonoBehaviour
             else {
                 controller.tutorialAnimator.SetInteger("State", 1);
             }
+            if (wheel.transform.eulerAngles.z > 125f)
+            {
+                if (wheel.transform.eulerAngles.z < 145f)
+                {
+                    controller.tutorialAnimator.SetInteger("State", 2);
+                }
+            }
         }
         else
         {
@@ -86,13 +87,6 @@ public class Door009Wheel : MonoBehaviour
             controller.tutorialAnimator.SetInteger("State", 1);
             if (cocount.GetComponent<tk2dSprite>().spriteId != 7 )
             {
-                if (wheel.transform.eulerAngles.z > 170f)
-                {
-                    if (wheel.transform.eulerAngles.z < 190f)
-                    {
-                        controller.tutorialAnimator.SetInteger("State", 2);
-                    }
-                }
                 if (wheel.transform.eulerAngles.z > 80f && wheel.transform.eulerAngles.z < 100f)
                 {
                     controller.tutorialAnimator.SetInteger("State", 3);
@@ -101,19 +95,19 @@ public class Door009Wheel : MonoBehaviour
                 {
                     controller.tutorialAnimator.SetInteger("State", 1);
                 }
+                if (wheel.transform.eulerAngles.z > 170f)
+                {
+                    if (wheel.transform.eulerAngles.z < 190f)
+                    {
+                        controller.tutorialAnimator.SetInteger("State", 2);
+                    }
+                }
             }
             else {
                 // Coconut also done, so the rabbit stage follows with window 125–145.
                 controller.tutorialAnimator.SetInteger("State", 1);
                 if (rabbit.GetComponent<tk2dSprite>().spriteId != 14)
                 {
-                    if (wheel.transform.eulerAngles.z > 215f)
-                    {
-                        if (wheel.transform.eulerAngles.z < 235f)
-                        {
-                            controller.tutorialAnimator.SetInteger("State", 2);
-                        }
-                    }
                     if (wheel.transform.eulerAngles.z > 125f && wheel.transform.eulerAngles.z < 145f)
                     {
                         controller.tutorialAnimator.SetInteger("State", 3);
@@ -122,6 +116,13 @@ public class Door009Wheel : MonoBehaviour
                     {
                         controller.tutorialAnimator.SetInteger("State", 1);
                     }
+                    if (wheel.transform.eulerAngles.z > 215f)
+                    {
+                        if (wheel.transform.eulerAngles.z < 235f)
+                        {
+                            controller.tutorialAnimator.SetInteger("State", 2);
+                        }
+                    }
                 }
                 else
                 {
@@ -129,6 +130,14 @@ public class Door009Wheel : MonoBehaviour
                     controller.tutorialAnimator.SetInteger("State", 1);
                     if (cake.GetComponent<tk2dSprite>().spriteId != 10 )
                     {
+                        if (wheel.transform.eulerAngles.z >= 0f && wheel.transform.eulerAngles.z < 10f)
+                        {
+                            controller.tutorialAnimator.SetInteger("State", 3);
+                        }
+                        else
+                        {
+                            controller.tutorialAnimator.SetInteger("State", 1);
+                        }
                         if (wheel.transform.eulerAngles.z > 260f)
                         {
                             if (wheel.transform.eulerAngles.z < 280f)
@@ -149,14 +158,6 @@ public class Door009Wheel : MonoBehaviour
                             {
                                 controller.tutorialAnimator.SetInteger("State", 2);
                             }
-                        }
-                        if (wheel.transform.eulerAngles.z >= 0f && wheel.transform.eulerAngles.z < 10f)
-                        {
-                            controller.tutorialAnimator.SetInteger("State", 3);
-                        }
-                        else
-                        {
-                            controller.tutorialAnimator.SetInteger("State", 1);
                         }
                     }
                     else {

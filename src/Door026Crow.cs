@@ -31,11 +31,12 @@ public class Door026Crow : MonoBehaviour
             controller.tutorialAnimator.SetInteger("State", 0);
             AudioSource.PlayClipAtPoint(gameManager.sndPushToInventory, Camera.main.transform.position);
 
-            // The boot leaves the inventory only when its 0.8 s flight ends. The rotate and scale
-            // tweens run alongside the flight.
+            // The boot leaves the inventory only when its 0.8 s flight ends, from the cell it was
+            // selected in. The rotate and scale tweens run alongside the flight.
+            InventoryCell bootCell = gameManager.GetInventoryController().GetActiveCell();
             LeanTween.move(boot, new Vector3(1.4f, 1.4f, 0), 0.8f).setOnComplete(()=> 
             {
-                gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
+                bootCell.ExtractItem(true);
                 AudioSource.PlayClipAtPoint(gameManager.sndTouch2, Camera.main.transform.position);
                 AudioSource.PlayClipAtPoint(gameManager.sndCrow, Camera.main.transform.position);
 

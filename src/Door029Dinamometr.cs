@@ -62,7 +62,7 @@ public class Door029Dinamometr : MonoBehaviour
                     AudioSource.PlayClipAtPoint(gameManager.sndTick, Camera.main.transform.position);
                 }
                 isDownButton = false;
-                // Example: a 1.6 s hold gives timer 2.6, a long press. Short presses reset timer
+                // Example: a 1.6 s hold gives timer 2.6, a long press. Every release resets timer
                 // to 1.
                 if(timer >= 2.5f)
                 {
@@ -71,8 +71,8 @@ public class Door029Dinamometr : MonoBehaviour
                 else
                 {
                     ClickOnDinamometr();
-                    timer = 1f;
                 }
+                timer = 1f;
             }
         }
     }

@@ -26,6 +26,29 @@ public abstract class GameTest : IDisposable
         Host.Reset();
     }
 
+    protected RoomController Room(int roomId)
+    {
+        return Scene.Room(gameManager, roomId);
+    }
+
+    protected static GameObject Obj(string name, GameObject parent, float x = 0, float y = 0)
+    {
+        return Scene.Make(name, parent, x, y);
+    }
+
+    /// <summary>A tappable object that sends onClick (and onDown, onRelease) to itself.</summary>
+    protected static GameObject Btn(string name, GameObject parent, string onClick = "", float x = 0, float y = 0, string onDown = "", string onRelease = "")
+    {
+        return Scene.Button(name, parent, null, onClick, x, y, onDown, onRelease);
+    }
+
+    /// <summary>Switches the wired room on, shows it and runs a frame so that its scripts start.</summary>
+    protected void Play(RoomController room)
+    {
+        room.gameObject.SetActive(true);
+        Play(room.roomId);
+    }
+
     /// <summary>Shows the room and runs a frame so that its scripts start.</summary>
     protected void Play(int roomId)
     {
@@ -58,9 +81,9 @@ public abstract class GameTest : IDisposable
     }
 
     /// <summary>An object that can be picked into the inventory, named as the rooms know it.</summary>
-    protected static PickedItem Item(string name, GameObject parent, bool pickable = true, float x = 0, float y = 0)
+    protected static PickedItem Item(string name, GameObject parent, bool pickable = true, float x = 0, float y = 0, string onClick = "")
     {
-        PickedItem item = Scene.Button(name, parent, x: x, y: y).AddComponent<PickedItem>();
+        PickedItem item = Scene.Button(name, parent, null, onClick, x, y).AddComponent<PickedItem>();
         item.enabled = pickable;
         return item;
     }
