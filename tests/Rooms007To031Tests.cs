@@ -349,4 +349,86 @@ public class Rooms007To031Tests : GameTest
         Host.Wait(0.6f);
         AssertSolved(29);
     }
+
+    [Fact]
+    public void Room30PushTheFoodForTheRatTurnItIntoTheKey()
+    {
+        RoomController room = Room(30);
+        GameObject r = room.gameObject;
+        Door030Controller controller = Btn("DoorLock", r, "OpenThisDoor").AddComponent<Door030Controller>();
+        controller.controller = room;
+        controller.beggar = Obj("Beggar", r).AddComponent<Animator>();
+        TutorialHelpGirlActivator helpGirl = controller.beggar.gameObject.AddComponent<TutorialHelpGirlActivator>();
+        helpGirl.helpGirl = Obj("HelpGirl", r);
+        helpGirl.helpGirl.SetActive(false);
+        PickedItem rat = Item("Rat", r, false, 1);
+        Scene.Sprite(rat.gameObject, "Hole", "Hole", "Rat");
+        Door030Food food = Btn("Food", r, x: -1, y: -1.5f).AddComponent<Door030Food>();
+        food.controller = room;
+        food.rat = rat.gameObject;
+        PickedItem key = Item("Key", r, false, 2, onClick: "ShowKey");
+        Scene.Sprite(key.gameObject, "Nail", "Nail", "Key");
+        key.gameObject.AddComponent<Door030Key>().controller = room;
+        Play(room);
+        Host.Wait(1.1f);
+        Assert.True(helpGirl.helpGirl.activeSelf);
+        Host.Drag(food.gameObject, new Vector3(-0.5f, -1.5f, 0));
+        Host.Wait(1.2f);
+        Assert.Equal(2, State(room));
+        Use(rat);
+        Tap(controller.gameObject);
+        AssertShut(30);
+        Tap(key.gameObject);
+        Host.Wait(0.9f);
+        Assert.Equal(5, State(room));
+        Use(key);
+        Tap(controller.gameObject);
+        AssertSolved(30);
+    }
+
+    [Fact]
+    public void Room31PushTheRockShakeOutTheShovelDigTheBox()
+    {
+        RoomController room = Room(31);
+        GameObject r = room.gameObject;
+        PickedItem showel = Item("Showel", r, false, 2);
+        Door031Showel shake = showel.gameObject.AddComponent<Door031Showel>();
+        shake.controller = room;
+        shake.enabled = false;
+        Door031Rock rock = Btn("Rock", r, x: -1.5f, y: -2).AddComponent<Door031Rock>();
+        rock.controller = room;
+        rock.showel = showel.gameObject;
+        PickedItem key = Item("Key", r, x: 3);
+        key.gameObject.SetActive(false);
+        GameObject box = Btn("Box", r, "ClickBox", -3);
+        box.AddComponent<Renderer>().enabled = false;
+        Door031Box boxScript = box.AddComponent<Door031Box>();
+        boxScript.controller = room;
+        boxScript.key = key.gameObject;
+        boxScript.boxPart = Obj("BoxPart", r);
+        boxScript.boxPart.SetActive(false);
+        GameObject door = Btn("DoorLock", r, "OpenThisDoor");
+        door.AddComponent<Door031Lock>().controller = room;
+        Btn("Owl", r, "OwlSound").AddComponent<Door031Owl>();
+        Play(room);
+        Tap(GameObject.Find("Owl"));
+        Assert.Contains("sndOwl", AudioSource.played);
+        Input.acceleration = new Vector3(0, 0, -2.5f);
+        Host.Step();
+        Assert.False(showel.enabled);
+        Input.acceleration = new Vector3(0, 0, -1);
+        Host.Drag(rock.gameObject, new Vector3(-1, -2, 0));
+        Host.Wait(0.4f);
+        Assert.Equal(2, State(room));
+        Input.acceleration = new Vector3(0, 0, -2.5f);
+        Host.Wait(0.6f);
+        Assert.Equal(3, State(room));
+        Use(showel);
+        Tap(box);
+        Assert.True(key.gameObject.activeSelf);
+        Use(key);
+        Tap(door);
+        Host.Wait(0.6f);
+        AssertSolved(31);
+    }
 }
