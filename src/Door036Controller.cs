@@ -15,6 +15,7 @@ public class Door036Controller : MonoBehaviour {
 
 	private void OpenThisDoor() {
 		controller.OpenDoor();
+		controller.tutorialAnimator.SetInteger("State", 0);
 		if (PlayerPrefs.GetInt("LastOpenedRoomID", 1) < 37) {
 			PlayerPrefs.SetInt("LastOpenedRoomID", 37);
 		}

@@ -20,8 +20,7 @@ public static class Host
         {
             Time.deltaTime = frameTime;
             Time.time += frameTime;
-            foreach (var m in MonoBehaviour.live.ToList())
-                if (m.Running && !m.started) { m.started = true; m.Send("Start"); }
+            RunStarts();
             foreach (var m in MonoBehaviour.live.ToList())
                 if (m.Running && m.started) m.Send("Update");
             if (fingerDown && tk2dUIManager.Instance__NoCreate != null) tk2dUIManager.Instance.InputUpdate();
@@ -40,6 +39,13 @@ public static class Host
         }
     }
 
+    /// <summary>Start runs once, before anything else that frame reaches the behaviour (an Update or a touch).</summary>
+    static void RunStarts()
+    {
+        foreach (var m in MonoBehaviour.live.ToList())
+            if (m.Running && !m.started) { m.started = true; m.Send("Start"); }
+    }
+
     /// <summary>Runs frames for at least the given seconds.</summary>
     public static void Wait(float seconds) { Step((int)Math.Ceiling(seconds / frameTime - 1e-4)); }
 
@@ -55,6 +61,7 @@ public static class Host
     /// <summary>Puts the finger down on a world point; returns whether a UI item there took it.</summary>
     public static bool Down(Vector3 worldPoint)
     {
+        RunStarts();
         pressed = GameObject.all.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<tk2dUIItem>())
             .Where(item => item != null && item.Reachable && item.GetComponent<Collider>().Contains(worldPoint))
             .OrderBy(item => item.transform.position.z).FirstOrDefault();
@@ -69,6 +76,7 @@ public static class Host
     {
         tk2dUIItem item = target.GetComponent<tk2dUIItem>();
         if (item == null || !item.Reachable) return false;
+        RunStarts();
         pressed = item;
         fingerDown = true;
         SetTouch(TouchPhase.Began, ScreenPoint(target.transform.position));

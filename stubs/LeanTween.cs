@@ -45,19 +45,19 @@ public static class LeanTween
     public static LTDescr moveLocalX(GameObject go, float to, float time)
     {
         float from = go.transform.localPosition.x;
-        return Add(go, time, t => { Vector3 p = go.transform.localPosition; p.x = from + (to - from) * t; go.transform.localPosition = p; });
+        return Add(go, time, t => { Vector3 p = go.transform.localPosition; p.x = t >= 1 ? to : from + (to - from) * t; go.transform.localPosition = p; });
     }
 
     public static LTDescr moveLocalY(GameObject go, float to, float time)
     {
         float from = go.transform.localPosition.y;
-        return Add(go, time, t => { Vector3 p = go.transform.localPosition; p.y = from + (to - from) * t; go.transform.localPosition = p; });
+        return Add(go, time, t => { Vector3 p = go.transform.localPosition; p.y = t >= 1 ? to : from + (to - from) * t; go.transform.localPosition = p; });
     }
 
     public static LTDescr rotateZ(GameObject go, float to, float time)
     {
         float from = go.transform.localEulerAngles.z;
-        return Add(go, time, t => { Vector3 e = go.transform.localEulerAngles; e.z = from + (to - from) * t; go.transform.localEulerAngles = e; });
+        return Add(go, time, t => { Vector3 e = go.transform.localEulerAngles; e.z = t >= 1 ? to : from + (to - from) * t; go.transform.localEulerAngles = e; });
     }
 
     public static LTDescr rotateLocal(GameObject go, Vector3 to, float time)
@@ -81,7 +81,7 @@ public static class LeanTween
         {
             if (sprite == null) return;
             Color c = sprite.color;
-            c.a = from + (to - from) * t;
+            c.a = t >= 1 ? to : from + (to - from) * t;
             sprite.color = c;
         });
     }
@@ -103,7 +103,8 @@ public static class LeanTween
                 continue;
             }
             tween.elapsed += dt;
-            float t = tween.duration <= 0 ? 1 : Math.Min(1, tween.elapsed / tween.duration);
+            // A tween whose seconds are used up, to the frames' rounding, ends on its exact target.
+            float t = tween.elapsed >= tween.duration - 1e-4f ? 1 : tween.elapsed / tween.duration;
             tween.apply(t);
             if (t >= 1)
             {
