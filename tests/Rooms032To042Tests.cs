@@ -253,4 +253,108 @@ public class Rooms032To042Tests : GameTest
         Tap(door);
         AssertSolved(38);
     }
+
+    [Fact]
+    public void Room39BulbWireLeverThenHoldTheWheel()
+    {
+        RoomController room = Room(39);
+        GameObject r = room.gameObject;
+        PickedItem bulb = Item("LightBulb", r, x: 1), wirePart = Item("WirePart", r, x: 2), leverItem = Item("LeverItem", r, x: 3);
+        foreach (PickedItem item in new[] { bulb, wirePart, leverItem }) item.GetComponent<Collider>().enabled = false;
+        Door039DrugBox box = Btn("DrugBox", r, x: -1, y: -2.2f).AddComponent<Door039DrugBox>();
+        box.lightBulb = bulb.gameObject;
+        box.controller = room;
+        GameObject socket = Btn("Socket", r, "EnableLightBulb", -2);
+        socket.AddComponent<Renderer>().enabled = false;
+        Door039Light light = socket.AddComponent<Door039Light>();
+        light.wireItem = wirePart.gameObject;
+        light.controller = room;
+        Door039Wire wire = Btn("Wire", r, "MakeWire", -3).AddComponent<Door039Wire>();
+        Scene.Sprite(wire.gameObject, "WireBroken", "WireBroken", "Wire");
+        wire.lever = leverItem.gameObject;
+        wire.controller = room;
+        Door039Wheel wheel = Btn("Wheel", r, "EnableLeverOnWheel", 0, 2, "OnDownClick", "OnUpClick").AddComponent<Door039Wheel>();
+        wheel.controller = room;
+        wheel.lever = Obj("Lever", wheel.gameObject);
+        wheel.lever.SetActive(false);
+        wheel.lighting = Obj("Lighting", r);
+        Scene.Sprite(wheel.lighting, "Lighting", "Lighting").color = new Color(1, 1, 1, 0);
+        wheel.lightOnLighter = Obj("Lighter", r);
+        Scene.Sprite(wheel.lightOnLighter, "Lighter", "Lighter").color = new Color(1, 1, 1, 0);
+        wheel.buttonCover = Obj("Cover", r);
+        wheel.button = Btn("Button", r, "OpenThisDoor", 3, 3);
+        wheel.button.GetComponent<Collider>().enabled = false;
+        wheel.button.AddComponent<Door039OpenThisDoor>().controller = room;
+        Play(room);
+        Host.Drag(box.gameObject, new Vector3(-0.5f, -2.2f, 0));
+        Host.Wait(0.6f);
+        Assert.Equal(2, State(room));
+        Use(bulb);
+        Tap(socket);
+        Assert.Equal(5, State(room));
+        Use(wirePart);
+        Tap(wire.gameObject);
+        Assert.Equal(7, State(room));
+        Host.Down(wheel.gameObject);
+        Host.Wait(2.2f);
+        Host.Up();
+        Assert.Equal(7, State(room));
+        Use(leverItem);
+        Tap(wheel.gameObject);
+        Host.Down(wheel.gameObject);
+        Host.Wait(1);
+        Host.Up();
+        Host.Down(wheel.gameObject);
+        Host.Wait(2.1f);
+        Host.Up();
+        Host.Wait(3.6f);
+        Assert.Equal(9, State(room));
+        Tap(wheel.button);
+        AssertSolved(39);
+    }
+
+    [Fact]
+    public void Room40OpenTheTapPullTheRagPlugTheTap()
+    {
+        RoomController room = Room(40);
+        GameObject r = room.gameObject;
+        GameObject holder = Btn("Tap", r, "OpenWater");
+        Scene.Sprite(holder, "Tap", "Tap").color = new Color(1, 1, 1, 0);
+        Door040Tap tap = holder.AddComponent<Door040Tap>();
+        tap.controller = room;
+        PickedItem rag = Item("Rag", r, false, 1.35f, 0.55f);
+        rag.GetComponent<Collider>().enabled = false;
+        rag.gameObject.AddComponent<Door040Rag>().controller = room;
+        tap.rag = rag.gameObject;
+        tap.tap = rag.GetComponent<Door040Rag>().tap = Btn("Spout", r, "LockTip", -1);
+        tap.tap.GetComponent<tk2dUIItem>().sendMessageTarget = holder;
+        tap.tap.GetComponent<Collider>().enabled = false;
+        tap.tile = Obj("Tile", r);
+        tap.duck = Obj("Duck", r);
+        tap.plug = Btn("Plug", r);
+        tap.waterRoundDuck = Obj("RoundDuck", r);
+        tap.waterRoundPlug = Obj("RoundPlug", r);
+        tap.water = Obj("Water", r);
+        Scene.Sprite(tap.water, "Water", "Water").color = new Color(1, 1, 1, 0);
+        PickedItem key = Item("Key", r, x: 3);
+        key.GetComponent<Collider>().enabled = false;
+        tap.key = key.gameObject;
+        GameObject door = Btn("DoorLock", r, "OpenThisDoor", 0, 3);
+        door.AddComponent<Door040OpenThisDoor>().controller = room;
+        Play(room);
+        Tap(holder);
+        Assert.Equal(2, State(room));
+        Host.Drag(rag.gameObject, new Vector3(1.35f, 0.3f, 0));
+        Host.Wait(0.6f);
+        Assert.Equal(3, State(room));
+        Tap(tap.tap);
+        Assert.Equal(3, State(room));
+        Use(rag);
+        Tap(tap.tap);
+        Host.Wait(1.6f);
+        Assert.Equal(4, State(room));
+        Use(key);
+        Tap(door);
+        AssertSolved(40);
+    }
 }
