@@ -357,4 +357,92 @@ public class Rooms032To042Tests : GameTest
         Tap(door);
         AssertSolved(40);
     }
+
+    [Fact]
+    public void Room41ShakeTheCartPushThePlankMendThePickBreakTheRocks()
+    {
+        RoomController room = Room(41);
+        GameObject r = room.gameObject;
+        Door041ShakePhone cart = Obj("Cart", r).AddComponent<Door041ShakePhone>();
+        Scene.Sprite(cart.gameObject, "Cart", "Cart", "LyingCart");
+        cart.controller = room;
+        PickedItem head = Item("PickHead", r, x: 1);
+        cart.plankHead = head.gameObject;
+        cart.plank = Btn("Plank", r, x: -1.34f, y: -2.57f);
+        cart.plank.GetComponent<Collider>().enabled = false;
+        Door041Plank plank = cart.plank.AddComponent<Door041Plank>();
+        plank.controller = room;
+        plank.pick = Btn("Handle", r, "ClickOnPick", 2);
+        plank.pick.GetComponent<Collider>().enabled = false;
+        Door041Pick handle = plank.pick.AddComponent<Door041Pick>();
+        handle.controller = room;
+        PickedItem pick = Item("Pick", r, x: 2);
+        handle.pick = pick.gameObject;
+        Door041Rock rocks = Btn("Rocks", r, "ClickOnRocks", -3).AddComponent<Door041Rock>();
+        rocks.rock1 = Obj("Rock1", r);
+        rocks.rock2 = Obj("Rock2", r);
+        PickedItem key = Item("Key", r, x: -3);
+        key.GetComponent<Collider>().enabled = false;
+        rocks.key = key.gameObject;
+        GameObject door = Btn("DoorLock", r, "OpenThisDoor", 0, 3);
+        door.AddComponent<Door041OpenThisDoor>().controller = room;
+        head.gameObject.SetActive(false);
+        pick.gameObject.SetActive(false);
+        Play(room);
+        Input.acceleration = new Vector3(0, 2, 0);
+        Host.Step();
+        Input.acceleration = Vector3.zero;
+        Assert.Equal(2, State(room));
+        Host.Drag(cart.plank, new Vector3(-2, -2.57f, 0));
+        Host.Wait(1.1f);
+        Assert.Equal(3, State(room));
+        Use(head);
+        Tap(plank.pick);
+        Assert.Equal(5, State(room));
+        Use(pick);
+        Tap(rocks.gameObject);
+        Host.Wait(0.6f);
+        Assert.False(key.GetComponent<Collider>().enabled);
+        Tap(rocks.gameObject);
+        Host.Wait(0.6f);
+        Use(key);
+        Tap(door);
+        AssertSolved(41);
+    }
+
+    [Fact]
+    public void Room42ShakeDownTheIcicleAndMeltItForTheKey()
+    {
+        RoomController room = Room(42);
+        GameObject r = room.gameObject;
+        Door042ShakePhone icicle = Obj("Icicle", r, 0, 2).AddComponent<Door042ShakePhone>();
+        icicle.controller = room;
+        icicle.icicleBottom = Btn("IcicleBottom", r, onDown: "IcicleOnDown", onRelease: "IcicleOnUp");
+        Scene.Sprite(icicle.icicleBottom, "Icicle", "Icicle", "", "", "", "", "", "MeltingIcicle1", "MeltingIcicle2");
+        Door042TapIcicle melt = icicle.icicleBottom.AddComponent<Door042TapIcicle>();
+        melt.controller = room;
+        PickedItem key = Item("Key", r, x: 2);
+        key.GetComponent<Collider>().enabled = false;
+        Scene.Sprite(key.gameObject, "Ice", "Ice", "Key");
+        melt.key = key.gameObject;
+        icicle.icicleBottom.SetActive(false);
+        GameObject door = Btn("DoorLock", r, "OpenThisDoor", 0, 3);
+        door.AddComponent<Door042openThisDoor>().controller = room;
+        Play(room);
+        Input.acceleration = new Vector3(2, 0, 0);
+        Host.Step();
+        Input.acceleration = Vector3.zero;
+        Host.Wait(0.6f);
+        Assert.Equal(2, State(room));
+        Host.Down(icicle.icicleBottom);
+        Host.Wait(2);
+        Host.Up();
+        Assert.Equal(6, melt.GetComponent<tk2dSprite>().spriteId);
+        Host.Down(icicle.icicleBottom);
+        Host.Wait(1.1f);
+        Host.Up();
+        Use(key);
+        Tap(door);
+        AssertSolved(42);
+    }
 }
