@@ -118,4 +118,15 @@ public abstract class GameTest : IDisposable
             Tap(keypad.buttons[digit - '0'].gameObject);
         }
     }
+
+    /// <summary>A swipe of the finger from one world point to another, over no UI item.</summary>
+    protected static void Swipe(Vector3 from, Vector3 to)
+    {
+        Host.Down(from);
+        Host.Step();
+        Host.Move(to);
+        Host.Step();
+        Host.Up();
+        Host.Step();
+    }
 }

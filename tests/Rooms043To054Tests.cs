@@ -1,0 +1,214 @@
+using UnityEngine;
+using Xunit;
+
+public class Rooms043To054Tests : GameTest
+{
+    [Fact]
+    public void Room43SwipeTheCode()
+    {
+        RoomController room = Room(43);
+        Door043Hint hint = Btn("Hint", room.gameObject, "PlayAnimation", 3, 3).AddComponent<Door043Hint>();
+        hint.controller = room;
+        hint.animator = hint.gameObject.AddComponent<Animator>();
+        hint.validValue = "314";
+        hint.currentValue = "";
+        hint.dragDistance = 50;
+        Play(room);
+        Tap(hint.gameObject);
+        Assert.True(hint.animator.GetCurrentAnimatorStateInfo(0).IsName("Hint1"));
+        Swipe(Vector3.zero, new Vector3(0, 1, 0));
+        Assert.Equal(1, State(room));
+        Swipe(Vector3.zero, new Vector3(1, 0, 0));
+        Assert.Equal("", hint.currentValue);
+        Assert.Contains("sndDz", AudioSource.played);
+        Swipe(Vector3.zero, new Vector3(0, 1, 0));
+        Swipe(Vector3.zero, new Vector3(0, -1, 0));
+        Swipe(Vector3.zero, new Vector3(1, 0.2f, 0));
+        AssertSolved(43);
+        Assert.False(hint.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void Room44OpenTheScrollAndPressItsCode()
+    {
+        RoomController room = Room(44);
+        GameObject r = room.gameObject;
+        PickedItem scroll = Item("Scroll", r, x: 3);
+        GameObject half = Btn("HalfScroll", r, "ShowHalfScroll");
+        half.AddComponent<Renderer>().enabled = false;
+        Door044HalfScroll halfScroll = half.AddComponent<Door044HalfScroll>();
+        halfScroll.controller = room;
+        halfScroll.swipePart = Btn("SwipePart", r, x: -1.85f, y: 1.4f);
+        Door044SwipeScroll swipe = halfScroll.swipePart.AddComponent<Door044SwipeScroll>();
+        swipe.controller = room;
+        swipe.scroll = half;
+        Scene.Sprite(half, "HalfScroll", "HalfScroll", "OpenScroll");
+        Door044Controller controller = r.AddComponent<Door044Controller>();
+        controller.controller = room;
+        controller.validValue = "21";
+        controller.buttons = swipe.buttons = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            controller.buttons[i] = Btn("Button" + i, r, x: i, y: -2, onDown: "DownButton", onRelease: "ReleaseButton");
+            controller.buttons[i].GetComponent<Collider>().enabled = false;
+            Scene.Sprite(controller.buttons[i], "Up", "Up", "Down");
+            Door044Button button = controller.buttons[i].AddComponent<Door044Button>();
+            button.nameSprite = "Down";
+            button.value = i.ToString();
+            button.doorController = controller;
+        }
+        Btn("Crow", r, "Click", -3).AddComponent<Door044Crow>();
+        halfScroll.swipePart.SetActive(false);
+        Play(room);
+        Tap(GameObject.Find("Crow"));
+        Assert.Contains("sndCrow", AudioSource.played);
+        Use(scroll);
+        Tap(half);
+        Assert.Equal(9, State(room));
+        Host.Drag(halfScroll.swipePart, new Vector3(-1.85f, 1, 0));
+        Assert.Equal(2, State(room));
+        Tap(controller.buttons[1]);
+        Assert.Contains("sndDz", AudioSource.played);
+        AssertShut(44);
+        Tap(controller.buttons[2]);
+        Tap(controller.buttons[1]);
+        AssertSolved(44);
+    }
+
+    [Fact]
+    public void Room45SplitTheWoodLightTheOvenTurnTheValveEnterTheCode()
+    {
+        RoomController room = Room(45);
+        GameObject r = room.gameObject;
+        Door045Controller controller = r.AddComponent<Door045Controller>();
+        controller.beggar = Obj("Beggar", r).AddComponent<Animator>();
+        TutorialHelpGirlActivator helpGirl = controller.beggar.gameObject.AddComponent<TutorialHelpGirlActivator>();
+        helpGirl.helpGirl = Obj("HelpGirl", r);
+        helpGirl.helpGirl.SetActive(false);
+        PickedItem fullWood = Item("FullWoodItem", r, x: 1), axe = Item("Axe", r, x: 2), left = Item("LeftHalfWood", r, x: 3);
+        PickedItem right = Item("RightHalfWood", r, x: 4), matchBox = Item("MatchBox", r, x: 5);
+        foreach (PickedItem item in new[] { axe, left, right, matchBox }) item.GetComponent<Collider>().enabled = false;
+        Door045Wood wood = Btn("Wood", r, "ClickWoodWrapper", -1).AddComponent<Door045Wood>();
+        wood.controller = room;
+        wood.leftWood = left.gameObject;
+        wood.rightWood = right.gameObject;
+        wood.axe = axe.gameObject;
+        wood.leftWoodWrapper = Obj("LeftWrapper", r);
+        wood.rightWoodWrapper = Obj("RightWrapper", r);
+        Door045Oven oven = Btn("Oven", r, "Oven", -2).AddComponent<Door045Oven>();
+        oven.controller = room;
+        oven.leftWood = Obj("OvenLeft", r);
+        oven.rightWood = Obj("OvenRight", r);
+        oven.fire = Obj("Fire", r);
+        oven.particles = Obj("Steam", r);
+        oven.matchBox = matchBox.gameObject;
+        oven.rightWoodItem = right.gameObject;
+        oven.valve = Btn("Valve", r, x: -3, onDown: "ValveDown", onRelease: "ValveUp");
+        oven.valve.GetComponent<Collider>().enabled = false;
+        Door045Valve valve = oven.valve.AddComponent<Door045Valve>();
+        valve.controller = room;
+        valve.particles = new[] { oven.particles.AddComponent<ParticleSystem>(), oven.fire.AddComponent<ParticleSystem>() };
+        valve.barometrs = new[] { Obj("Barometer", r).AddComponent<Door045Baromert>() };
+        controller.keyboard = Btn("KeypadButton", r, "Clicked", 3, 3);
+        valve.valve = controller.keyboard.AddComponent<Door045KeyboardButton>();
+        valve.valve.controller = room;
+        valve.valve.keyboardController = controller.keyboardController = Keypad(r, "45");
+        foreach (GameObject hidden in new[] { left.gameObject, right.gameObject, oven.leftWood, oven.rightWood, oven.fire, oven.particles }) hidden.SetActive(false);
+        Play(room);
+        Tap(controller.keyboard);
+        Assert.Contains("sndDz", AudioSource.played);
+        Host.Wait(1.1f);
+        Assert.True(helpGirl.helpGirl.activeSelf);
+        Use(fullWood);
+        Tap(wood.gameObject);
+        Assert.Equal(8, State(room));
+        Use(axe);
+        Tap(wood.gameObject);
+        Host.Wait(0.5f);
+        Assert.Equal(9, State(room));
+        Use(left);
+        Tap(oven.gameObject);
+        Use(right);
+        Tap(oven.gameObject);
+        Assert.Equal(12, State(room));
+        Use(matchBox);
+        Tap(oven.gameObject);
+        Host.Wait(1.1f);
+        Assert.Equal(13, State(room));
+        Host.Down(oven.valve);
+        Host.Wait(1);
+        Host.Up();
+        Host.Down(oven.valve);
+        Host.Wait(1.6f);
+        Host.Up();
+        Assert.Equal(14, State(room));
+        Assert.False(valve.particles[0].isPlaying);
+        Tap(controller.keyboard);
+        Host.Step();
+        Enter(controller.keyboardController, "45");
+        AssertSolved(45);
+    }
+
+    [Fact]
+    public void Room46GatherTheFourDoorFragments()
+    {
+        RoomController room = Room(46);
+        GameObject r = room.gameObject;
+        PickedItem[] fragments = new PickedItem[4];
+        for (int i = 0; i < 4; i++)
+        {
+            fragments[i] = Item("Fragment" + (i + 1), r, x: i, y: 2);
+            fragments[i].GetComponent<Collider>().enabled = i == 0;
+        }
+        Door046DoorController door = Btn("DoorFrame", r, "AddedFragment").AddComponent<Door046DoorController>();
+        door.controller = room;
+        door.fragmentsWrapper = Obj("Fragments", r);
+        door.doorFragments = new GameObject[4];
+        for (int i = 0; i < 4; i++) door.doorFragments[i] = Obj("Slot" + i, door.fragmentsWrapper);
+        door.shake = Obj("Lighter", r).AddComponent<Door046ShakePhone>();
+        door.shake.controller = room;
+        door.shake.fragmentOnLighter = fragments[1].gameObject;
+        door.fan = Btn("Fan", r, x: -1.5f, y: -1.7f);
+        door.fan.GetComponent<Collider>().enabled = false;
+        Door046SlideFan fan = door.fan.AddComponent<Door046SlideFan>();
+        fan.controller = room;
+        fan.fragmentOutFan = fragments[2].gameObject;
+        PickedItem key = Item("Key", r, x: -1);
+        key.GetComponent<Collider>().enabled = false;
+        door.key = key.gameObject.AddComponent<Door046KeyForBox>();
+        door.key.roomController = room;
+        door.key.box = Btn("Box", r, "OpenBox", -3);
+        door.key.box.GetComponent<tk2dUIItem>().sendMessageTarget = key.gameObject;
+        Scene.Sprite(door.key.box, "Box", "Box", "OpenBox");
+        door.key.boxPart = Obj("BoxPart", r);
+        door.key.fragmentOnBox = fragments[3].gameObject;
+        foreach (GameObject hidden in new[] { door.key.boxPart, fragments[3].gameObject, door.doorFragments[0], door.doorFragments[1], door.doorFragments[2], door.doorFragments[3] }) hidden.SetActive(false);
+        fragments[3].GetComponent<Collider>().enabled = true;
+        Input.acceleration = new Vector3(0, 0, -1);
+        Play(room);
+        Input.acceleration = new Vector3(0, 0, -2.5f);
+        Host.Step();
+        Assert.Equal(2f, fragments[1].transform.localPosition.y);
+        Use(fragments[0]);
+        Tap(door.gameObject);
+        Assert.Equal(4, State(room));
+        Host.Wait(0.6f);
+        Input.acceleration = new Vector3(0, 0, -1);
+        Assert.Equal(5, State(room));
+        Use(fragments[1]);
+        Tap(door.gameObject);
+        Host.Drag(door.fan, new Vector3(-2, -1.7f, 0));
+        Host.Wait(1.1f);
+        Assert.Equal(7, State(room));
+        Use(fragments[2]);
+        Tap(door.gameObject);
+        Input.acceleration = new Vector3(0, -1, 0);
+        Host.Wait(2.2f);
+        Assert.Equal(9, State(room));
+        Use(key);
+        Tap(door.key.box);
+        Use(fragments[3]);
+        Tap(door.gameObject);
+        AssertSolved(46);
+    }
+}
