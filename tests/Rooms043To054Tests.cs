@@ -211,4 +211,79 @@ public class Rooms043To054Tests : GameTest
         Tap(door.gameObject);
         AssertSolved(46);
     }
+
+    [Fact]
+    public void Room47ShakeTheVaseLoadTheGunShootTheCeilingVase()
+    {
+        RoomController room = Room(47);
+        GameObject r = room.gameObject;
+        Door047ShakePhone vase = Obj("Vase", r, 0, 1).AddComponent<Door047ShakePhone>();
+        vase.controller = room;
+        vase.brokenVase = Obj("BrokenVase", r);
+        PickedItem patron = Item("Patron", vase.brokenVase, x: 1);
+        PickedItem gun = Item("Gun", r, false, 2, onClick: "ClickGun");
+        Scene.Sprite(gun.gameObject, "EmptyGun", "EmptyGun", "Gun");
+        gun.gameObject.AddComponent<Door047Gun>().controller = room;
+        Door047Shot shot = Btn("CeilingVase", r, "Shot", 0, 3).AddComponent<Door047Shot>();
+        shot.controller = room;
+        shot.brokenSilingVase = Obj("BrokenCeilingVase", r);
+        PickedItem key = Item("Key", shot.brokenSilingVase, x: -1);
+        GameObject door = Btn("DoorLock", r, "OpenThisDoor", -3);
+        door.AddComponent<Door047OpenThisDoor>().controller = room;
+        vase.brokenVase.SetActive(false);
+        shot.brokenSilingVase.SetActive(false);
+        Play(room);
+        Tap(gun.gameObject);
+        Assert.False(gun.enabled);
+        Input.acceleration = new Vector3(2, 0, 0);
+        Host.Wait(0.6f);
+        Input.acceleration = Vector3.zero;
+        Assert.Equal(2, State(room));
+        Use(patron);
+        Tap(gun.gameObject);
+        Use(gun);
+        Tap(shot.gameObject);
+        Assert.Equal(6, State(room));
+        Use(key);
+        Tap(door);
+        AssertSolved(47);
+    }
+
+    [Fact]
+    public void Room48CutThePictureWithTheKnifeAndOpenTheButton()
+    {
+        RoomController room = Room(48);
+        GameObject r = room.gameObject;
+        PickedItem knife = Item("Knife", r, x: 3);
+        Door048Knife picture = Btn("Picture", r, onDown: "OnDownButton").AddComponent<Door048Knife>();
+        Scene.Sprite(picture.gameObject, "Picture", "Picture", "BrokenPicture");
+        picture.controller = room;
+        picture.cut = Obj("Cut", r);
+        PickedItem key = Item("Key", r, x: 2);
+        picture.key = key.gameObject;
+        picture.cut.SetActive(false);
+        key.gameObject.SetActive(false);
+        Door048Button button = Btn("Button", r, "PressButton", -2).AddComponent<Door048Button>();
+        button.controller = room;
+        button.buttonDoor = Obj("ButtonDoor", r);
+        Scene.Sprite(button.buttonDoor, "ButtonDoor", "ButtonDoor", "", "", "ButtonDoorOpened");
+        Play(room);
+        Host.Down(picture.gameObject);
+        Host.Wait(2);
+        Host.Up();
+        Assert.False(key.gameObject.activeSelf);
+        Use(knife);
+        Host.Down(picture.gameObject);
+        Host.Wait(0.8f);
+        Assert.True(picture.cut.activeSelf);
+        Host.Wait(0.8f);
+        Host.Up();
+        Assert.Equal(4, State(room));
+        Tap(button.gameObject);
+        AssertShut(48);
+        Use(key);
+        Tap(button.gameObject);
+        Tap(button.gameObject);
+        AssertSolved(48);
+    }
 }
