@@ -132,6 +132,8 @@ public class Door049OpenLock : MonoBehaviour
             //Если timer больше или равен 2...
             if (timer >= 2)
             {
+                // Disarmed at once, so the cut happens once, not on every frame until the finger lifts.
+                isBegan = false;
                 //...мы извлекаем предмет из ячейки
                 //lock2 становится активным, lock1 становится НЕ активным
                 //воспроизводим звук, находим молоток, запускаем анимацию

@@ -46,6 +46,13 @@ public static class Host
             if (m.Running && !m.started) { m.started = true; m.Send("Start"); }
     }
 
+    /// <summary>A finger lands in a frame after the last one lifted, and after pending Starts.</summary>
+    static void Land()
+    {
+        if (Input.touches.Length > 0 && Input.touches[0].phase == TouchPhase.Ended) Step();
+        RunStarts();
+    }
+
     /// <summary>Runs frames for at least the given seconds.</summary>
     public static void Wait(float seconds) { Step((int)Math.Ceiling(seconds / frameTime - 1e-4)); }
 
@@ -61,7 +68,7 @@ public static class Host
     /// <summary>Puts the finger down on a world point; returns whether a UI item there took it.</summary>
     public static bool Down(Vector3 worldPoint)
     {
-        RunStarts();
+        Land();
         pressed = GameObject.all.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<tk2dUIItem>())
             .Where(item => item != null && item.Reachable && item.GetComponent<Collider>().Contains(worldPoint))
             .OrderBy(item => item.transform.position.z).FirstOrDefault();
@@ -76,7 +83,7 @@ public static class Host
     {
         tk2dUIItem item = target.GetComponent<tk2dUIItem>();
         if (item == null || !item.Reachable) return false;
-        RunStarts();
+        Land();
         pressed = item;
         fingerDown = true;
         SetTouch(TouchPhase.Began, ScreenPoint(target.transform.position));

@@ -286,4 +286,50 @@ public class Rooms043To054Tests : GameTest
         Tap(button.gameObject);
         AssertSolved(48);
     }
+
+    [Fact]
+    public void Room49BreakTheBoxSawTheLockHammerItPullTheLever()
+    {
+        RoomController room = Room(49);
+        GameObject r = room.gameObject;
+        PickedItem hummer = Item("Hummer", r, x: 3);
+        Door049TapToBox box = Btn("Box", r, "BrokenBox", -2).AddComponent<Door049TapToBox>();
+        Scene.Sprite(box.gameObject, "BrokenBox", "BrokenBox", "BrokenBoxBottom");
+        PickedItem saw = Item("Saw", r, x: -2);
+        box.saw = saw.gameObject;
+        box.boxFirstPlan = Obj("BoxFront", r);
+        Door049OpenLock openLock = Obj("Locks", r).AddComponent<Door049OpenLock>();
+        openLock.controller = room;
+        openLock.lock1 = Scene.Button("Lock1", r, openLock.gameObject, onDown: "OnDownButton");
+        openLock.lock2 = Scene.Button("Lock2", r, openLock.gameObject, "BlowHammer", 1);
+        openLock.zasov = Obj("Bolt", r);
+        openLock.firstDoor = Obj("FirstDoor", r);
+        Door049PresToLever lever = Btn("Lever", r, "ClickLever", 2, 2).AddComponent<Door049PresToLever>();
+        lever.controller = room;
+        foreach (GameObject hidden in new[] { saw.gameObject, box.boxFirstPlan, openLock.lock2 }) hidden.SetActive(false);
+        Play(room);
+        Use(hummer);
+        Tap(box.gameObject);
+        Assert.Null(gameManager.GetInventoryController().GetActiveItem());
+        Use(saw);
+        Host.Down(openLock.lock1);
+        Host.Wait(1.5f);
+        Host.Up();
+        Host.Down(openLock.lock1);
+        Host.Wait(1);
+        Assert.False(openLock.lock2.activeSelf);
+        Host.Wait(1.3f);
+        Host.Up();
+        Assert.True(openLock.lock2.activeSelf);
+        Assert.Equal(2, State(room));
+        Tap(hummer.gameObject);
+        Assert.Equal(5, State(room));
+        Tap(openLock.lock2);
+        Host.Wait(1.6f);
+        Assert.Equal(6, State(room));
+        Tap(lever.gameObject);
+        Host.Wait(1.1f);
+        AssertSolved(49);
+        Assert.False(openLock.firstDoor.activeSelf);
+    }
 }
