@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Fades the flame to 0.8 alpha over 0.5 s on start.
+/// Fades the flame to 0.8 alpha over 0.5 s on start, and starts its sway.
 /// </summary>
 public class Door052Flame : MonoBehaviour {
 
@@ -10,6 +10,7 @@ public class Door052Flame : MonoBehaviour {
     void Start ()
     {
         LeanTween.alpha(gameObject, 0.8f, 0.5f);
+        MoveFlame();
     }
 
     /// <summary>

@@ -105,11 +105,11 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Sends a message by method name to every behaviour of an active object, private methods too.</summary>
-        public void SendMessage(string method)
+        /// <summary>Sends a message by method name, with an optional value, to every behaviour of an active object, private methods too.</summary>
+        public void SendMessage(string method, object value = null)
         {
             if (!activeInHierarchy) return;
-            foreach (var c in components.ToList()) if (c is MonoBehaviour m && !m.destroyed) m.Send(method);
+            foreach (var c in components.ToList()) if (c is MonoBehaviour m && !m.destroyed) m.Send(method, value);
         }
 
         public static GameObject Find(string name)
@@ -233,21 +233,23 @@ namespace UnityEngine
             if (isEnabled && !destroyed && awoken) Send(nowActive ? "OnEnable" : "OnDisable");
         }
 
-        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
-        /// <summary>Calls a parameterless method by name, public or private, as the engine's messages do.</summary>
-        internal void Send(string method)
+        /// <summary>Calls a method by name, public or private, as the engine's messages do: parameterless, or taking the one value sent.</summary>
+        internal void Send(string method, object value = null)
         {
             if (!(this is MonoBehaviour)) return;
-            var key = (GetType(), method);
+            int count = value == null ? 0 : 1;
+            var key = (GetType(), method, count);
             if (!methods.TryGetValue(key, out MethodInfo info))
             {
                 for (Type t = GetType(); t != null && info == null; t = t.BaseType)
-                    info = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                    info = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                        .FirstOrDefault(m => m.Name == method && m.GetParameters().Length == count);
                 methods[key] = info;
             }
             if (info == null) return;
-            try { info.Invoke(this, null); }
+            try { info.Invoke(this, count == 0 ? null : new[] { value }); }
             catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
         }
     }

@@ -332,4 +332,119 @@ public class Rooms043To054Tests : GameTest
         AssertSolved(49);
         Assert.False(openLock.firstDoor.activeSelf);
     }
+
+    [Fact]
+    public void Room50TiltTheReceiverWipeWithTheRagEnterTheCode()
+    {
+        RoomController room = Room(50);
+        GameObject r = room.gameObject;
+        Obj("Receiver", r, 1, 1).AddComponent<Door050TillPhone>().controller = room;
+        PickedItem rag = Item("Rag", r, x: 3);
+        Door050SlideRag target = Btn("Dirt", r, onDown: "OnDownButton").AddComponent<Door050SlideRag>();
+        target.controller = room;
+        target.keyboard = Btn("KeypadButton", r, x: -3);
+        target.keyboard.GetComponent<Collider>().enabled = false;
+        Door050KeyboardButton button = target.keyboard.AddComponent<Door050KeyboardButton>();
+        button.controller = room;
+        Door050KeyboardEventsHandler handler = r.AddComponent<Door050KeyboardEventsHandler>();
+        handler.keyboardController = button.keyboardController = Keypad(r, "50");
+        Input.acceleration = new Vector3(0, 0, -1);
+        Play(room);
+        Input.acceleration = new Vector3(0, -1, 0);
+        Host.Wait(2.5f);
+        Assert.Equal(2, State(room));
+        Host.Down(target.gameObject);
+        Host.Wait(1.5f);
+        Host.Up();
+        Assert.True(target.enabled);
+        Use(rag);
+        Host.Down(target.gameObject);
+        Host.Wait(1.1f);
+        Host.Up();
+        Host.Wait(0.6f);
+        Assert.Equal(5, State(room));
+        Tap(target.keyboard);
+        Host.Step();
+        Enter(handler.keyboardController, "50");
+        AssertSolved(50);
+    }
+
+    [Fact]
+    public void Room51CatchBothFliesInTheTraps()
+    {
+        RoomController room = Room(51);
+        GameObject r = room.gameObject;
+        Door051COntroller controller = r.AddComponent<Door051COntroller>();
+        controller.fly = new GameObject[2];
+        Door051TrapController[] traps = new Door051TrapController[2];
+        for (int i = 0; i < 2; i++)
+        {
+            controller.fly[i] = Btn("Fly", r, x: i * 2);
+            Door051FlyController fly = controller.fly[i].AddComponent<Door051FlyController>();
+            fly.secondPosition = new Vector3(i * 2, 1, 0);
+            fly.endPosition = new Vector3(i * 2, 2, 0);
+            fly.speed1 = fly.speed2 = 1;
+            traps[i] = Btn("Trap" + i, r, x: i * 2, onDown: "OnDown", onRelease: "OnRelease").AddComponent<Door051TrapController>();
+            Scene.Sprite(traps[i].gameObject, "ClosedTrap", "OpenedTrap", "ClosedTrap");
+            traps[i].flyController = controller;
+        }
+        Play(room);
+        traps[0].gameObject.SendMessage("OnTriggerStay", controller.fly[0].GetComponent<Collider>());
+        Assert.True(controller.fly[0].activeSelf);
+        for (int i = 0; i < 2; i++)
+        {
+            Tap(traps[i].gameObject);
+            traps[i].gameObject.SendMessage("OnTriggerStay", controller.fly[i].GetComponent<Collider>());
+            Assert.False(controller.fly[i].activeSelf);
+        }
+        Host.Wait(0.6f);
+        AssertSolved(51);
+    }
+
+    [Fact]
+    public void Room52WipeTheGhostLightTheCandleOpenWithTheKey()
+    {
+        RoomController room = Room(52);
+        GameObject r = room.gameObject;
+        PickedItem rag = Item("Rag", r, x: 3), matchBox = Item("MatchBox", r, x: 2);
+        matchBox.GetComponent<Collider>().enabled = false;
+        Door052SlideRag ghost = Btn("Ghost", r, onDown: "OnDownButton").AddComponent<Door052SlideRag>();
+        Scene.Sprite(ghost.gameObject, "Sheet", "Sheet", "Ghost");
+        ghost.controller = room;
+        ghost.matchBox = matchBox.gameObject;
+        PickedItem candle = Item("Candle", r, false, 1, onClick: "MakeFire");
+        Door052Candle candleScript = candle.gameObject.AddComponent<Door052Candle>();
+        candleScript.controller = room;
+        candleScript.flame = Obj("Flame", candle.gameObject);
+        candleScript.flame.AddComponent<Door052Flame>();
+        candleScript.flame.SetActive(false);
+        Door052CandlePlase holder = Btn("Holder", r, "PutCandle", -2).AddComponent<Door052CandlePlase>();
+        holder.controller = room;
+        holder.ghost = ghost.gameObject;
+        holder.picture = Obj("Picture", r);
+        holder.candle = Obj("HeldCandle", r);
+        holder.candle.SetActive(false);
+        PickedItem key = Item("Key", r, x: -3);
+        Door052OpenThisDoor door = Btn("DoorLock", r, "OpenThisDoor", 0, 3).AddComponent<Door052OpenThisDoor>();
+        door.controller = room;
+        door.ghost = ghost.gameObject;
+        Play(room);
+        Use(rag);
+        Host.Down(ghost.gameObject);
+        Host.Wait(1.1f);
+        Host.Up();
+        Host.Wait(1.1f);
+        Assert.Equal(4, State(room));
+        Use(matchBox);
+        Tap(candle.gameObject);
+        Host.Wait(1);
+        Assert.NotEqual(0f, candleScript.flame.transform.localEulerAngles.z);
+        Use(candle);
+        Tap(holder.gameObject);
+        Host.Wait(1.1f);
+        Assert.Equal(7, State(room));
+        Use(key);
+        Tap(door.gameObject);
+        AssertSolved(52);
+    }
 }
