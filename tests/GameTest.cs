@@ -129,4 +129,17 @@ public abstract class GameTest : IDisposable
         Host.Up();
         Host.Step();
     }
+
+    /// <summary>Presses the item and keeps the finger moving over it for the frames given.</summary>
+    protected static void Rub(GameObject target, int frames)
+    {
+        Assert.True(Host.Down(target));
+        for (int i = 0; i < frames; i++)
+        {
+            Host.Move(target.transform.position + new Vector3(i % 2 * 0.1f, 0, 0));
+            Host.Step();
+        }
+        Host.Up();
+        Host.Step();
+    }
 }

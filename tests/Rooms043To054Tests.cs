@@ -447,4 +447,88 @@ public class Rooms043To054Tests : GameTest
         Tap(door.gameObject);
         AssertSolved(52);
     }
+
+    [Fact]
+    public void Room53LureTheFoxFeedTheSquirrelCutTheChains()
+    {
+        RoomController room = Room(53);
+        GameObject r = room.gameObject;
+        GameObject heart = Obj("Heart", r);
+        Scene.Sprite(heart, "EmptyHeart", "EmptyHeart", "HalfHeart", "FullHeart");
+        PickedItem nut = Item("Nut", r, x: 2), sword = Item("Sword", r, false, -1, 0.8f);
+        nut.GetComponent<Collider>().enabled = sword.GetComponent<Collider>().enabled = false;
+        sword.gameObject.AddComponent<Door053Sword>();
+        Door053Fox fox = Btn("Fox", r, x: 1.6f, y: -2.3f).AddComponent<Door053Fox>();
+        fox.controller = room;
+        fox.heart = heart;
+        fox.nut = nut.gameObject;
+        Door053Squirell squirrel = Btn("Squirrel", r, "Squirell", -2).AddComponent<Door053Squirell>();
+        squirrel.controller = room;
+        squirrel.heart = heart;
+        squirrel.sword = sword.gameObject;
+        Door053Cheins chains = Btn("Chains", r, "HitCheins", 0, 3).AddComponent<Door053Cheins>();
+        chains.controller = room;
+        chains.particle = Obj("Sparks", r);
+        Play(room);
+        Host.Drag(fox.gameObject, new Vector3(1.6f, -1.5f, 0));
+        Host.Wait(2.1f);
+        Assert.Equal(2, State(room));
+        Use(nut);
+        Tap(squirrel.gameObject);
+        Host.Wait(1.1f);
+        Assert.Equal(5, State(room));
+        Host.Drag(sword.gameObject, new Vector3(-1, 2, 0));
+        Assert.Equal(gameManager.GetInventoryController().cells[0], sword.transform.parent.GetComponent<InventoryCell>());
+        Tap(chains.gameObject);
+        AssertShut(53);
+        Tap(sword.gameObject);
+        Tap(chains.gameObject);
+        Host.Wait(1.1f);
+        AssertSolved(53);
+    }
+
+    [Fact]
+    public void Room54TurnTheDialRubTheLampTakeTheKeyFromTheGenie()
+    {
+        RoomController room = Room(54);
+        GameObject r = room.gameObject;
+        PickedItem lampItem = Item("LampItem", r, x: 3), key = Item("Key", r, x: -3);
+        lampItem.GetComponent<Collider>().enabled = key.GetComponent<Collider>().enabled = false;
+        Door054RotateCircle dial = Btn("Dial", r, onDown: "OnDownButton").AddComponent<Door054RotateCircle>();
+        dial.controller = room;
+        dial.circle = dial.gameObject;
+        dial.lightCircle = Obj("Light", r);
+        dial.dot = Obj("Dot", r);
+        dial.bottomCircle = Obj("BottomCircle", r);
+        dial.lampItem = lampItem.gameObject;
+        Door054Key keyScript = key.gameObject.AddComponent<Door054Key>();
+        keyScript.hand = Obj("Hand", r);
+        GameObject gin = Scene.Button("Genie", r, key.gameObject, "TakeKey", 2, 2);
+        gin.GetComponent<Collider>().enabled = false;
+        keyScript.gin = gin;
+        gin.AddComponent<Door054Gin>();
+        Door054Lamp lamp = gin.AddComponent<Door054Lamp>();
+        lamp.controller = room;
+        lamp.key = key.gameObject;
+        lamp.hand = keyScript.hand;
+        lamp.lamp = Scene.Button("Lamp", r, gin, x: 2, y: -2, onDown: "ShowGin");
+        lamp.lamp.AddComponent<Renderer>().enabled = false;
+        Btn("DoorLock", r, "OpenThisDoor", -2, 3).AddComponent<Door054OpenThisDoor>().controller = room;
+        Play(room);
+        Rub(lamp.lamp, 60);
+        Assert.False(gin.GetComponent<Collider>().enabled);
+        Rub(dial.gameObject, 75);
+        Host.Wait(2.1f);
+        Assert.Equal(2, State(room));
+        Use(lampItem);
+        Tap(lamp.lamp);
+        Assert.Equal(5, State(room));
+        Rub(lamp.lamp, 60);
+        Host.Wait(1.1f);
+        Assert.Equal(6, State(room));
+        Tap(gin);
+        Tap(key.gameObject);
+        Tap(GameObject.Find("DoorLock"));
+        AssertSolved(54);
+    }
 }
