@@ -1,0 +1,87 @@
+using UnityEngine;
+using Xunit;
+
+public class Rooms055To066Tests : GameTest
+{
+    [Fact]
+    public void Room55SlideTheBoxSwapTheLampForTheUVLampEnterTheCode()
+    {
+        RoomController room = Room(55);
+        GameObject r = room.gameObject;
+        PickedItem glove = Item("Glove", r, x: 3), uvItem = Item("UVLampItem", r, x: -3);
+        uvItem.GetComponent<Collider>().enabled = false;
+        Door055Switch lightSwitch = Btn("Switch", r, "SwitchLight", 2, 2).AddComponent<Door055Switch>();
+        lightSwitch.GetComponent<Collider>().enabled = false;
+        lightSwitch.controller = room;
+        Door055SlideBox box = Btn("Box", r, x: -0.6f, y: -1.8f).AddComponent<Door055SlideBox>();
+        box.controller = room;
+        box.switchLight = lightSwitch.gameObject;
+        lightSwitch.box = box.gameObject;
+        Door055Lamp lamp = Btn("Lamp", r, "DeleteLamp", 0, 3).AddComponent<Door055Lamp>();
+        Scene.Sprite(lamp.gameObject, "LampON", "LampON", "", "", "", "", "", "HotLampOff");
+        lamp.controller = room;
+        lamp.UVLampItem = uvItem.gameObject;
+        lightSwitch.lamp = lamp.gameObject;
+        lightSwitch._light = Obj("Light", r);
+        lightSwitch.uVLamp = Obj("UVLamp", r);
+        lightSwitch.uVLamp.AddComponent<Renderer>().enabled = false;
+        lightSwitch.door = Obj("DoorPicture", r);
+        lightSwitch.room = Obj("Background", r);
+        Scene.Sprite(lightSwitch.door, "Door", "Door", "UVDoor");
+        Scene.Sprite(lightSwitch.room, "Background", "Background", "UVBaground");
+        Door055AddedUVLamp socket = Btn("Socket", r, "AddedUVLamp", -2, 3).AddComponent<Door055AddedUVLamp>();
+        socket.controller = room;
+        socket.uVLamp = lightSwitch.uVLamp;
+        socket.lightSwitch = lightSwitch.gameObject;
+        Door055Controller controller = r.AddComponent<Door055Controller>();
+        controller.keyboard = lightSwitch.button = Btn("KeypadButton", r, "Clicked", -3, -3);
+        controller.keyboard.GetComponent<Collider>().enabled = false;
+        Door055KeyboardButton button = controller.keyboard.AddComponent<Door055KeyboardButton>();
+        button.controller = room;
+        button.keyboardController = controller.keyboardController = Keypad(r, "55");
+        Play(room);
+        Use(glove);
+        Tap(lamp.gameObject);
+        Assert.Contains("sndDz", AudioSource.played);
+        Host.Drag(box.gameObject, new Vector3(0, -1.8f, 0));
+        Host.Wait(1.1f);
+        Assert.Equal(2, State(room));
+        Tap(lightSwitch.gameObject);
+        Assert.Equal(3, State(room));
+        Tap(lamp.gameObject);
+        Assert.Equal(6, State(room));
+        Use(uvItem);
+        Tap(socket.gameObject);
+        Tap(lightSwitch.gameObject);
+        Assert.Equal(7, State(room));
+        Tap(controller.keyboard);
+        Host.Step();
+        Enter(controller.keyboardController, "55");
+        AssertSolved(55);
+    }
+
+    [Fact]
+    public void Room56EnterTheCodeAndTheGirlLeaves()
+    {
+        RoomController room = Room(56);
+        GameObject r = room.gameObject;
+        Door056Controller controller = r.AddComponent<Door056Controller>();
+        controller.girl = Btn("Girl", r, "LaughGirl");
+        controller.girl.AddComponent<Door056Girl>();
+        controller.fishes = new[] { Obj("Fish", r) };
+        controller.keyboard = Btn("KeypadButton", r, "Clicked", 3);
+        Door056KeyboardButton button = controller.keyboard.AddComponent<Door056KeyboardButton>();
+        button.controller = room;
+        button.keyboardController = controller.keyboardController = Keypad(r, "56");
+        Play(room);
+        Tap(controller.girl);
+        Tap(controller.girl);
+        Assert.Single(AudioSource.played, "sndChildeLaugh");
+        Tap(controller.keyboard);
+        Host.Step();
+        Enter(controller.keyboardController, "56");
+        AssertSolved(56);
+        Host.Wait(1.1f);
+        Assert.False(controller.girl.activeSelf);
+    }
+}
