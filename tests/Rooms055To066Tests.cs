@@ -84,4 +84,54 @@ public class Rooms055To066Tests : GameTest
         Host.Wait(1.1f);
         Assert.False(controller.girl.activeSelf);
     }
+
+    [Fact]
+    public void Room57PullTheChainHangTheBallSwingItIntoTheWall()
+    {
+        RoomController room = Room(57);
+        GameObject r = room.gameObject;
+        PickedItem hoockItem = Item("HoockItem", r, x: 3), key = Item("Key", r, x: -3);
+        hoockItem.GetComponent<Collider>().enabled = key.GetComponent<Collider>().enabled = false;
+        Door057Chain chain = Btn("Chain", r, y: -0.9f).AddComponent<Door057Chain>();
+        chain.controller = room;
+        chain.hoockItem = hoockItem.gameObject;
+        chain.hoock = Obj("HangingHook", r);
+        Door057Hoock hook = Btn("HookSpot", r, "MakeHoock", 1, 2).AddComponent<Door057Hoock>();
+        hook.gameObject.AddComponent<Renderer>().enabled = false;
+        hook.ball = Obj("Ball", r);
+        hook.ballItem = Btn("BallItem", r, x: -1, y: -1.7f, onDown: "OnDown", onRelease: "OnRelease");
+        hook.ballItem.GetComponent<Collider>().enabled = false;
+        hook.ballItem.AddComponent<tk2dUIDragItem>();
+        hook.ballItem.AddComponent<Door057Ball>().shadow = Obj("Shadow", r);
+        Door057ChainWrapper wrapper = Btn("Wrapper", r, x: -2, y: 2).AddComponent<Door057ChainWrapper>();
+        wrapper.GetComponent<Collider>().enabled = false;
+        hook.chainWrapper = wrapper.gameObject;
+        wrapper.controller = room;
+        wrapper.wall = Obj("Wall", r);
+        wrapper.ruins = Obj("Ruins", r);
+        wrapper.key = key.gameObject;
+        wrapper.items = new[] { Obj("Bricks", r) };
+        foreach (GameObject hidden in new[] { chain.hoock, hook.ball, wrapper.ruins }) hidden.SetActive(false);
+        Btn("DoorLock", r, "OpenThisDoor", 0, 3).AddComponent<Door057OpenThisDoor>().controller = room;
+        Play(room);
+        Host.Drag(chain.gameObject, new Vector3(0, -1.3f, 0));
+        Host.Wait(0.6f);
+        Assert.True(chain.hoock.activeSelf);
+        Use(hoockItem);
+        Tap(hook.gameObject);
+        Host.Drag(hook.ballItem, new Vector3(-0.5f, 0, 0));
+        Host.Wait(1);
+        Assert.True(hook.ballItem.activeSelf);
+        Host.Drag(hook.ballItem, new Vector3(1, 2, 0));
+        Assert.True(hook.ball.activeSelf);
+        Host.Drag(wrapper.gameObject, new Vector3(-1.5f, 2, 0));
+        Host.Wait(1.1f);
+        Assert.False(wrapper.ruins.activeSelf);
+        Host.Drag(wrapper.gameObject, new Vector3(-0.25f, 2, 0));
+        Host.Wait(1.1f);
+        Assert.True(wrapper.ruins.activeSelf);
+        Use(key);
+        Tap(GameObject.Find("DoorLock"));
+        AssertSolved(57);
+    }
 }
