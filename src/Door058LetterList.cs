@@ -39,20 +39,20 @@ public class Door058LetterList : MonoBehaviour {
 	}
 
 	public void CheckPos() {
-		// Each index that equals another is drawn again once, in order one to four.
-		if (sId1 == sId2 || sId1 == sId3 || sId1 == sId4) {
+		// Each index that equals another is drawn again until it differs, in order one to four.
+		while (sId1 == sId2 || sId1 == sId3 || sId1 == sId4) {
 			i1 = Mathf.Ceil (Random.Range (0, 23));
 			sId1 = (int)i1;
 		}
-		if (sId2 == sId1 || sId2 == sId3 || sId2 == sId4) {
+		while (sId2 == sId1 || sId2 == sId3 || sId2 == sId4) {
 			i2 = Mathf.Ceil (Random.Range (0, 23));
 			sId2 = (int)i2;
 		}
-		if (sId3 == sId1 || sId3 == sId2 || sId3 == sId4) {
+		while (sId3 == sId1 || sId3 == sId2 || sId3 == sId4) {
 			i3 = Mathf.Ceil (Random.Range (0, 23));
 			sId3 = (int)i3;
 		}
-		if (sId4 == sId1 || sId4 == sId2 || sId4 == sId3) {
+		while (sId4 == sId1 || sId4 == sId2 || sId4 == sId3) {
 			i4 = Mathf.Ceil (Random.Range (0, 23));
 			sId4 = (int)i4;
 		}

@@ -134,4 +134,47 @@ public class Rooms055To066Tests : GameTest
         Tap(GameObject.Find("DoorLock"));
         AssertSolved(57);
     }
+
+    [Fact]
+    public void Room58PeekAtTheLettersAndTapTheCode()
+    {
+        RoomController room = Room(58);
+        GameObject r = room.gameObject;
+        r.tag = "Room";
+        Door058Controller controller = r.AddComponent<Door058Controller>();
+        controller.controller = room;
+        controller.validValue = "1314412";
+        controller.letterList = Btn("Board", r, "HideBack").AddComponent<Door058LetterList>();
+        controller.letterList.latters = new GameObject[24];
+        string[] names = new string[24];
+        for (int i = 0; i < 24; i++) names[i] = "Letter" + i;
+        for (int i = 0; i < 24; i++)
+        {
+            GameObject card = Obj("Card", controller.letterList.gameObject, i % 6, i / 6);
+            Scene.Sprite(card, "Letter0", names);
+            Door058Latter letter = card.AddComponent<Door058Latter>();
+            letter.shirt = Obj("Shirt", card);
+            Scene.Sprite(letter.shirt, "Shirt", "Shirt");
+            letter.back = Scene.Button("Back", card, card, "HideBack");
+            controller.letterList.latters[i] = card;
+        }
+        Random.InitState(357);
+        Play(room);
+        Tap(controller.letterList.gameObject);
+        Host.Wait(2.3f);
+        foreach (string id in new[] { "13", "14", "4", "12" })
+        {
+            Assert.Contains(controller.letterList.latters, card => card.name == id);
+        }
+        Tap(System.Array.Find(controller.letterList.latters, card => card.name == "14").GetComponent<Door058Latter>().back);
+        Host.Wait(0.3f);
+        Assert.Contains("sndDz", AudioSource.played);
+        foreach (string id in new[] { "13", "14", "4", "12" })
+        {
+            Tap(System.Array.Find(controller.letterList.latters, card => card.name == id).GetComponent<Door058Latter>().back);
+            Host.Wait(0.2f);
+        }
+        Host.Wait(1.1f);
+        AssertSolved(58);
+    }
 }
