@@ -24,6 +24,8 @@ public class Door059Flame : MonoBehaviour {
 			return;
 		}
 		AudioSource.PlayClipAtPoint(gameManager.fireIgnite, Camera.main.transform.position);
+		// Turning off the collider stops a second tap during the fade from checking the flames twice.
+		this.gameObject.GetComponent<Collider>().enabled = false;
 		LeanTween.alpha(this.gameObject, 0f, 0.5f).setOnComplete(()=>{
 			// The flame is deactivated before CheckFlame because the controller reads activeSelf.
 			this.gameObject.SetActive(false);

@@ -177,4 +177,50 @@ public class Rooms055To066Tests : GameTest
         Host.Wait(1.1f);
         AssertSolved(58);
     }
+
+    [Fact]
+    public void Room59PutOutTheFlamesRubTheCoverBreakTheGlassButton()
+    {
+        RoomController room = Room(59);
+        GameObject r = room.gameObject;
+        PickedItem extinguisher = Item("Extinguisher", r, x: 3), hummer = Item("Hummer", r, x: -3);
+        hummer.GetComponent<Collider>().enabled = false;
+        Door059FlameController flames = r.AddComponent<Door059FlameController>();
+        flames.controller = room;
+        flames.flame1 = Btn("Flame1", r, "ExtinguisherFlame", -1, 1);
+        flames.flame2 = Btn("Flame2", r, "ExtinguisherFlame", 1, 1);
+        foreach (GameObject flame in new[] { flames.flame1, flames.flame2 })
+        {
+            Scene.Sprite(flame, "Flame", "Flame");
+            Door059Flame script = flame.AddComponent<Door059Flame>();
+            script.controller = room;
+            script.flameController = flames;
+        }
+        Door059SlideButton cover = Btn("Cover", r, onDown: "OnDownButton").AddComponent<Door059SlideButton>();
+        cover.GetComponent<Collider>().enabled = false;
+        cover.controller = room;
+        cover.hummer = hummer.gameObject;
+        flames.button = cover.gameObject;
+        cover.button = Btn("GlassButton", r, "BrokenGlass", 0, -1);
+        Scene.Sprite(cover.button, "GlassButton", "GlassButton", "", "", "", "", "", "BrokenGlassButton");
+        cover.button.AddComponent<Door059Button>().controller = room;
+        cover.button.SetActive(false);
+        Play(room);
+        Use(extinguisher);
+        Tap(flames.flame1);
+        Host.Wait(0.6f);
+        Assert.Equal(3, State(room));
+        Tap(flames.flame2);
+        Assert.False(Host.Tap(flames.flame2));
+        Host.Wait(0.6f);
+        Assert.Equal(4, State(room));
+        Rub(cover.gameObject, 55);
+        Assert.Equal(5, State(room));
+        Tap(cover.button);
+        Assert.Contains("sndDz", AudioSource.played);
+        Use(hummer);
+        Tap(cover.button);
+        Tap(cover.button);
+        AssertSolved(59);
+    }
 }
