@@ -37,7 +37,9 @@ public class Door061Controller : MonoBehaviour {
 		currentPassword += str;
 		if (currentPassword.Length == validPassword.Length) {
 			if(currentPassword.Equals(validPassword)) {
-				
+				// A full password starts the hint over; there is no next digit to show.
+				currentPassword = string.Empty;
+				return;
 			} else {
 				controller.tutorialAnimator.SetInteger("State", 9);
 				currentPassword = string.Empty;

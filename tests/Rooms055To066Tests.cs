@@ -223,4 +223,94 @@ public class Rooms055To066Tests : GameTest
         Tap(cover.button);
         AssertSolved(59);
     }
+
+    [Fact]
+    public void Room60FloatTheBoxLetItFallTakeTheCard()
+    {
+        RoomController room = Room(60);
+        GameObject r = room.gameObject;
+        Door060GravityButton button = Btn("GravityButton", r, "Click", 3, 3).AddComponent<Door060GravityButton>();
+        button.gameObject.AddComponent<Renderer>().enabled = false;
+        button.controller = room;
+        GameObject box = Obj("Box", r, 0, -2);
+        Scene.Sprite(box, "Box", "Box", "BrokenBox");
+        Door060Gravity gravity = box.AddComponent<Door060Gravity>();
+        gravity.timeToUp = 1;
+        gravity.height = 1;
+        gravity.shadow = Obj("Shadow", r);
+        gravity.animator = box.AddComponent<Animator>();
+        gravity.btnController = button;
+        gravity.controller = room;
+        Door060Box boxScript = box.AddComponent<Door060Box>();
+        boxScript.controller = room;
+        boxScript.button = button.gameObject;
+        PickedItem card = Item("Card", r, x: -2);
+        boxScript.card = card.gameObject;
+        button.items = new[] { box };
+        Door060Lock lockScript = Btn("Lock", r, "OpenThisDoor", -3, 3).AddComponent<Door060Lock>();
+        lockScript.controller = room;
+        lockScript.card = Obj("CardInSlot", r);
+        lockScript.lamp = Obj("Lamp", r);
+        foreach (GameObject hidden in new[] { card.gameObject, lockScript.card, lockScript.lamp }) hidden.SetActive(false);
+        Play(room);
+        Tap(button.gameObject);
+        Host.Wait(0.5f);
+        Tap(button.gameObject);
+        Host.Wait(1.1f);
+        Assert.False(card.gameObject.activeSelf);
+        Tap(button.gameObject);
+        Host.Wait(1.1f);
+        Assert.Equal(1, State(room));
+        Tap(button.gameObject);
+        Host.Wait(1.1f);
+        Assert.Equal(2, State(room));
+        Tap(lockScript.gameObject);
+        Assert.Contains("sndDz", AudioSource.played);
+        Use(card);
+        Tap(lockScript.gameObject);
+        Host.Wait(1.1f);
+        AssertSolved(60);
+    }
+
+    [Fact]
+    public void Room61PushEveryBrickIntoTheWallFollowingTheHint()
+    {
+        RoomController room = Room(61);
+        GameObject r = room.gameObject;
+        Door061Controller controller = r.AddComponent<Door061Controller>();
+        controller.controller = room;
+        controller.validPassword = "1234";
+        controller.bricks = new GameObject[8];
+        for (int i = 0; i < 8; i++)
+        {
+            controller.bricks[i] = Obj("Brick" + i, r, i % 4, i / 4);
+            controller.bricks[i].AddComponent<Collider>();
+            Scene.Sprite(controller.bricks[i], "LightenBrick", "LightenBrick", "BrickInWall");
+        }
+        GameObject[] buttons = new GameObject[4];
+        for (int i = 0; i < 4; i++)
+        {
+            buttons[i] = Btn("Button" + i, r, "ActivityStone", i, -2);
+            Door061Button button = buttons[i].AddComponent<Door061Button>();
+            button.buttonController = button.doorController = controller;
+            button.stones = new[] { controller.bricks[i], controller.bricks[i + 4] };
+            button.value = (i + 1).ToString();
+        }
+        Door061Reset reset = Btn("Reset", r, "Reset", -3).AddComponent<Door061Reset>();
+        reset.doorController = controller;
+        reset.items = controller.bricks;
+        reset.value = "1";
+        Play(room);
+        Tap(buttons[1]);
+        Assert.Equal(1, State(room));
+        Tap(reset.gameObject);
+        Assert.Equal(2, State(room));
+        foreach (int i in new[] { 1, 2, 3, 0 })
+        {
+            Tap(buttons[i]);
+        }
+        AssertSolved(61);
+        Tap(buttons[0]);
+        Assert.Equal(1, State(room));
+    }
 }
