@@ -13,7 +13,9 @@ public class Door062Mix : MonoBehaviour
     public RoomController controller;
     public GameObject smoke;
     public GameObject key;
-    void Start ()
+    // Awake, not Start: the component stays disabled until the tail is in, while the boiler's
+    // taps already send it OnDownButton.
+    void Awake ()
     {
         gameManager = GameManager.Instance;
     }

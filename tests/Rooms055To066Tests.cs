@@ -313,4 +313,122 @@ public class Rooms055To066Tests : GameTest
         Tap(buttons[0]);
         Assert.Equal(1, State(room));
     }
+
+    [Fact]
+    public void Room62BrewThePotionStirItTakeTheKey()
+    {
+        RoomController room = Room(62);
+        GameObject r = room.gameObject;
+        PickedItem eye = Item("DragonEye", r, x: 1), feather = Item("Feather", r, x: 2), tail = Item("Tail", r, x: 3), spoon = Item("Spoon", r, x: 4);
+        PickedItem key = Item("Key", r, x: -2);
+        foreach (PickedItem item in new[] { feather, tail, spoon, key }) item.GetComponent<Collider>().enabled = false;
+        GameObject boilerObject = Btn("Boiler", r, "ClickOnBoiler", onDown: "OnDownButton");
+        Scene.Sprite(boilerObject, "Water", "Water", "GreenWater");
+        Door062Boiler boiler = boilerObject.AddComponent<Door062Boiler>();
+        boiler.controller = room;
+        boiler.feather = feather.gameObject;
+        boiler.tail = tail.gameObject;
+        boiler.spoon = spoon.gameObject;
+        boiler.water1 = Obj("Water1", r);
+        Scene.Sprite(boiler.water1, "Water1", "Water1");
+        Door062Mix mix = boilerObject.AddComponent<Door062Mix>();
+        mix.enabled = false;
+        mix.controller = room;
+        mix.smoke = Obj("Smoke", r);
+        mix.smoke.SetActive(false);
+        mix.key = key.gameObject;
+        Btn("DoorLock", r, "OpenThisDoor", -3, 3).AddComponent<Door062OpenThisDoor>().controller = room;
+        Play(room);
+        Use(eye);
+        Tap(boilerObject);
+        Assert.Equal(4, State(room));
+        Assert.False(Host.Tap(tail.gameObject));
+        Use(feather);
+        Tap(boilerObject);
+        Use(tail);
+        Tap(boilerObject);
+        Assert.Equal(6, State(room));
+        Use(spoon);
+        Rub(boilerObject, 55);
+        Host.Wait(1.6f);
+        Assert.Equal(8, State(room));
+        Use(key);
+        Tap(GameObject.Find("DoorLock"));
+        AssertSolved(62);
+    }
+
+    [Fact]
+    public void Room63ShakeDownTheBalalaikaGiveTheBearItsHat()
+    {
+        RoomController room = Room(63);
+        GameObject r = room.gameObject;
+        PickedItem balalaika = Item("BalalaikaItem", r, false, 1, 2);
+        Door063ShakePhone shake = balalaika.gameObject.AddComponent<Door063ShakePhone>();
+        shake.controller = room;
+        shake.roofPart = Obj("Roof", r);
+        GameObject inPaw = Btn("InPaw", r, "MakeBalalaika", -1);
+        inPaw.AddComponent<Renderer>().enabled = false;
+        Door063Balalaika paw = inPaw.AddComponent<Door063Balalaika>();
+        paw.controller = room;
+        paw.paw = Obj("Paw", r);
+        PickedItem hat = Item("HatItem", r, x: 3);
+        hat.GetComponent<Collider>().enabled = false;
+        paw.hat = hat.gameObject;
+        GameObject headObject = Btn("Head", r, "MakeHat", 0, 2);
+        headObject.AddComponent<Renderer>().enabled = false;
+        Door063Head head = headObject.AddComponent<Door063Head>();
+        head.controller = room;
+        head.headAnimator = headObject.AddComponent<Animator>();
+        head.pawAnimator = paw.paw.AddComponent<Animator>();
+        head.pawAnimator.enabled = false;
+        head.sound = Obj("Music", r);
+        head.sound.SetActive(false);
+        Play(room);
+        Tap(balalaika.gameObject);
+        Assert.Null(gameManager.GetInventoryController().cells[0].item);
+        Input.acceleration = new Vector3(0, 0, -2.5f);
+        Host.Wait(0.6f);
+        Input.acceleration = Vector3.zero;
+        Assert.Equal(2, State(room));
+        Use(balalaika);
+        Tap(inPaw);
+        Assert.Equal(5, State(room));
+        Use(hat);
+        Tap(headObject);
+        Host.Wait(2.1f);
+        AssertSolved(63);
+    }
+
+    [Fact]
+    public void Room64SlideTheMatrixOverThePaperAndEnterTheCode()
+    {
+        RoomController room = Room(64);
+        GameObject r = room.gameObject;
+        Door064KeyboardEventsHandler handler = r.AddComponent<Door064KeyboardEventsHandler>();
+        handler.keyboardController = Keypad(r, "64");
+        handler.keyboardController.transform.localPosition = new Vector3(-5, 0, 0);
+        Door064Paper paper = Btn("Paper", r, "ClickPaper").AddComponent<Door064Paper>();
+        paper.keyboard = handler.keyboardController.gameObject;
+        Door064Matrix matrix = Btn("Matrix", r, "EnyAreaClick", 0, 6.2f).AddComponent<Door064Matrix>();
+        matrix.matrixisUsed = true;
+        matrix.papperController = paper;
+        paper.matrixController = matrix;
+        handler.paper = paper.gameObject;
+        GameObject button = Btn("KeypadButton", r, x: 3);
+        Door064KeyboardButton keypadButton = button.AddComponent<Door064KeyboardButton>();
+        keypadButton.keyboardController = handler.keyboardController;
+        keypadButton.controller = room;
+        Play(room);
+        Tap(paper.gameObject);
+        Host.Wait(1.1f);
+        Assert.Equal(-0.1f, matrix.transform.localPosition.y, 3);
+        Tap(matrix.gameObject);
+        Host.Wait(1.1f);
+        Assert.Equal(6.2f, matrix.transform.localPosition.y, 3);
+        Tap(button);
+        Host.Step();
+        Enter(handler.keyboardController, "64");
+        AssertSolved(64);
+        Assert.False(paper.GetComponent<Collider>().enabled);
+    }
 }
