@@ -431,4 +431,100 @@ public class Rooms055To066Tests : GameTest
         AssertSolved(64);
         Assert.False(paper.GetComponent<Collider>().enabled);
     }
+
+    [Fact]
+    public void Room65FitTheValveFillTheMugGiveItToTheGoblin()
+    {
+        RoomController room = Room(65);
+        GameObject r = room.gameObject;
+        PickedItem valveItem = Item("ValveItem", r, x: 3), mugItem = Item("MugItem", r, x: 2), key = Item("Key", r, x: -3);
+        mugItem.GetComponent<Collider>().enabled = false;
+        Door065Valve valve = Btn("ValveSpot", r, "ClickValve", 1, 1).AddComponent<Door065Valve>();
+        valve.gameObject.AddComponent<Renderer>().enabled = false;
+        valve.controller = room;
+        valve.mugItem = mugItem.gameObject;
+        valve.penaItem = Obj("Foam", mugItem.gameObject);
+        Scene.Sprite(valve.penaItem, "Foam", "Foam").color = new Color(1, 1, 1, 0);
+        valve.mug = Obj("Mug", r);
+        Door065Mug mug = Btn("GoblinMug", r, "ClickMug", -1, 1).AddComponent<Door065Mug>();
+        mug.gameObject.AddComponent<Renderer>().enabled = false;
+        mug.controller = room;
+        mug.penaItem = valve.penaItem;
+        mug.pena = Obj("Pena", r);
+        mug.handKey = Obj("HandKey", r);
+        mug.key = key.gameObject;
+        mug.hand = Btn("Hand", r, "GoblinHand", -2, 2);
+        mug.hand.AddComponent<Door065Goblin>().hand = mug.hand;
+        mug.itemsForHide = new[] { Obj("Goblin", r) };
+        foreach (GameObject hidden in new[] { valve.mug, mug.pena, key.gameObject }) hidden.SetActive(false);
+        key.GetComponent<Collider>().enabled = false;
+        Btn("DoorLock", r, "OpenThisDoor", 0, 3).AddComponent<Door065OpenThisDoor>().controller = room;
+        Play(room);
+        Tap(mug.hand);
+        Assert.Contains("sndRoar", AudioSource.played);
+        Use(valveItem);
+        Tap(valve.gameObject);
+        Assert.Equal(4, State(room));
+        Use(mugItem);
+        Tap(mug.gameObject);
+        Assert.False(mug.pena.activeSelf);
+        Tap(valve.gameObject);
+        Host.Wait(0.6f);
+        Assert.Equal(2, State(room));
+        Tap(mugItem.gameObject);
+        Assert.Equal(4, State(room));
+        Tap(mug.gameObject);
+        Host.Wait(1.6f);
+        Assert.Equal(5, State(room));
+        Use(key);
+        Tap(GameObject.Find("DoorLock"));
+        AssertSolved(65);
+    }
+
+    [Fact]
+    public void Room66LiftTheCarpetReadTheKeyWithTheLoupeSetTheBarrels()
+    {
+        RoomController room = Room(66);
+        GameObject r = room.gameObject;
+        PickedItem loupe = Item("Loupe", r, x: 3);
+        Door066Carpet carpet = Btn("Carpet", r).AddComponent<Door066Carpet>();
+        carpet.controller = room;
+        carpet.carpet = Obj("CarpetPicture", r);
+        carpet.carpetPart = Obj("CarpetPart", r);
+        carpet.carpetPart.SetActive(false);
+        Door066Button open = Btn("OpenButton", r, "ClickOpenButton", 3, 3).AddComponent<Door066Button>();
+        open.controller = room;
+        open.loupe = loupe.gameObject;
+        open.barrel = new GameObject[4];
+        for (int i = 0; i < 4; i++)
+        {
+            open.barrel[i] = Btn("Barrel" + i, r, "ChangePosition", i - 2, -2);
+            Door066Barrel barrel = open.barrel[i].AddComponent<Door066Barrel>();
+            barrel.pos = 1;
+            barrel.rightPos = i % 3 + 1;
+        }
+        Door066Key key = Btn("WallKey", r, "ClickOnKey", -2, 2).AddComponent<Door066Key>();
+        key.controller = room;
+        key.btnController = open;
+        key.zoomedKey = Scene.Button("ZoomedKey", r, key.gameObject, "AnyAreaClick", 1.4f, -2.3f);
+        key.zoomedKey.GetComponent<Collider>().enabled = false;
+        Play(room);
+        Host.Drag(carpet.gameObject, new Vector3(0, 0.5f, 0));
+        Assert.Equal(2, State(room));
+        Use(loupe);
+        Tap(key.gameObject);
+        Host.Wait(0.6f);
+        Assert.Null(gameManager.GetInventoryController().GetActiveItem());
+        Tap(key.zoomedKey);
+        Host.Wait(0.6f);
+        Assert.Equal(6, State(room));
+        Tap(open.gameObject);
+        Assert.Contains("sndDz", AudioSource.played);
+        foreach (int i in new[] { 1, 2, 2 }) Tap(open.barrel[i]);
+        Host.Step();
+        Assert.Equal(9, State(room));
+        Tap(open.gameObject);
+        AssertSolved(66);
+        Assert.False(loupe.GetComponent<Collider>().enabled);
+    }
 }
