@@ -495,7 +495,7 @@ public class Rooms055To066Tests : GameTest
         Door066Button open = Btn("OpenButton", r, "ClickOpenButton", 3, 3).AddComponent<Door066Button>();
         open.controller = room;
         open.loupe = loupe.gameObject;
-        open.barrel = new GameObject[4];
+        GameObject[] barrels = open.barrel = new GameObject[4];
         for (int i = 0; i < 4; i++)
         {
             open.barrel[i] = Btn("Barrel" + i, r, "ChangePosition", i - 2, -2);
@@ -520,7 +520,7 @@ public class Rooms055To066Tests : GameTest
         Assert.Equal(6, State(room));
         Tap(open.gameObject);
         Assert.Contains("sndDz", AudioSource.played);
-        foreach (int i in new[] { 1, 2, 2 }) Tap(open.barrel[i]);
+        foreach (int i in new[] { 1, 2, 2 }) Tap(barrels[i]);
         Host.Step();
         Assert.Equal(9, State(room));
         Tap(open.gameObject);
