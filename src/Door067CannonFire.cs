@@ -25,7 +25,8 @@ public class Door067CannonFire : MonoBehaviour
 	public void ClickOnCannon()
 	{
 
-		if (gameManager.GetDoorState () == 0) {
+		// Only once the cannon is aimed: aiming enables this component.
+		if (enabled && gameManager.GetDoorState () == 0) {
 
 			var item = gameManager.GetInventoryController ().GetActiveItem ();
 			if (item != null && item.gameObject.name.Equals ("Ball")) {
@@ -71,7 +72,8 @@ public class Door067CannonFire : MonoBehaviour
 				{
 					
 					AudioSource.PlayClipAtPoint(gameManager.sndTick, Camera.main.transform.position);
-
+					// The key can be picked up only once it has landed.
+					key.GetComponent<Collider>().enabled = true;
 					controller.tutorialAnimator.SetInteger("State", 6);
 
 				});

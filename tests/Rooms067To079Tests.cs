@@ -1,0 +1,78 @@
+using UnityEngine;
+using Xunit;
+
+public class Rooms067To079Tests : GameTest
+{
+    [Fact]
+    public void Room67ScareTheParrotAimTheCannonLoadAndFire()
+    {
+        RoomController room = Room(67);
+        GameObject r = room.gameObject;
+        PickedItem ball = Item("Ball", r, x: 3), matchBox = Item("MatchBox", r, x: 2), key = Item("Key", r, x: -1, y: 2);
+        matchBox.GetComponent<Collider>().enabled = key.GetComponent<Collider>().enabled = false;
+        GameObject cannon = Btn("Cannon", r, "ClickOnCannon", 0, -1);
+        cannon.GetComponent<Collider>().enabled = false;
+        cannon.AddComponent<Door067Cannon>().controller = room;
+        Door067CannonFire fire = cannon.AddComponent<Door067CannonFire>();
+        fire.enabled = false;
+        fire.controller = room;
+        fire.ball = Obj("Cannonball", r);
+        fire.feather = Obj("Feather", r, 0, 2);
+        fire.key = key.gameObject;
+        fire.matchbox = matchBox.gameObject;
+        Door067Perrot parrot = Btn("Parrot", r, "PerrotFly", -1, 2).AddComponent<Door067Perrot>();
+        parrot.controller = room;
+        parrot.perrot = parrot.gameObject;
+        Scene.Sprite(parrot.perrot, "Perrot", "Perrot", "PerrotFly");
+        parrot.key = key.gameObject;
+        parrot.cannon = cannon;
+        Btn("DoorLock", r, "OpenThisDoor", -3, 3).AddComponent<Door067OpenThisDoor>().controller = room;
+        Play(room);
+        Tap(parrot.gameObject);
+        Host.Wait(1.1f);
+        Assert.Equal(2, State(room));
+        Use(ball);
+        Tap(cannon);
+        Assert.NotNull(gameManager.GetInventoryController().GetActiveItem());
+        Host.Drag(cannon, new Vector3(0, 0.5f, 0));
+        Host.Wait(0.6f);
+        Assert.Equal(3, State(room));
+        Tap(cannon);
+        Assert.Equal(4, State(room));
+        Use(matchBox);
+        Tap(cannon);
+        Host.Wait(4.1f);
+        Assert.Equal(6, State(room));
+        Use(key);
+        Tap(GameObject.Find("DoorLock"));
+        AssertSolved(67);
+    }
+
+    [Fact]
+    public void Room68FillTheGeneratorPullItThreeTimesThrowTheLever()
+    {
+        RoomController room = Room(68);
+        GameObject r = room.gameObject;
+        PickedItem gas = Item("Gas", r, x: 3);
+        Door068Generator generator = Btn("Generator", r, "ClickOnGenerator", onDown: "OnDownButton").AddComponent<Door068Generator>();
+        generator.controller = room;
+        generator.gameObject.AddComponent<Animator>().enabled = false;
+        Door068Lever lever = Btn("Lever", r, "OnClick", 2, 2).AddComponent<Door068Lever>();
+        lever.GetComponent<Collider>().enabled = false;
+        lever.controller = room;
+        lever.display = Obj("Display", r);
+        lever.glow = Obj("Glow", r);
+        generator.lever = lever.gameObject;
+        Play(room);
+        Rub(generator.gameObject, 3);
+        Assert.Equal(0, generator.i);
+        Use(gas);
+        Tap(generator.gameObject);
+        Assert.Equal(4, State(room));
+        for (int pull = 0; pull < 3; pull++) Rub(generator.gameObject, 3);
+        Assert.Equal(5, State(room));
+        Tap(lever.gameObject);
+        Host.Wait(2.1f);
+        AssertSolved(68);
+    }
+}
