@@ -75,4 +75,62 @@ public class Rooms067To079Tests : GameTest
         Host.Wait(2.1f);
         AssertSolved(68);
     }
+
+    [Fact]
+    public void Room69AnyCodeBreaksTheWindowTheBandageBecomesAKnife()
+    {
+        RoomController room = Room(69);
+        GameObject r = room.gameObject;
+        Door069KeyboardEventsHandler handler = r.AddComponent<Door069KeyboardEventsHandler>();
+        handler.controller = room;
+        handler.keyboardController = Keypad(r, "69");
+        handler.window = Obj("Window", r);
+        PickedItem bandage = Item("Bandage", r, x: 3);
+        Scene.Sprite(bandage.gameObject, "Bandage", "Bandage", "Knife");
+        handler.bandage = bandage.gameObject;
+        handler.glass = Btn("Glass", r, "ClickGlass", -2, 2);
+        Door069Knife glass = handler.glass.AddComponent<Door069Knife>();
+        glass.controller = room;
+        glass.bandage = bandage.gameObject;
+        foreach (GameObject hidden in new[] { handler.window, handler.glass, bandage.gameObject }) hidden.SetActive(false);
+        GameObject tap = Btn("Tap", r, x: -3);
+        Scene.Sprite(tap, "Tap", "Tap", "BrokenTap");
+        Door069KeyboardButton button = tap.AddComponent<Door069KeyboardButton>();
+        button.keyboardController = handler.keyboardController;
+        button.controller = room;
+        Play(room);
+        Tap(tap);
+        Host.Step();
+        Enter(handler.keyboardController, "7");
+        Host.Step();
+        Assert.Equal(2, State(room));
+        Assert.False(handler.keyboardController.keyboard.activeSelf);
+        Tap(tap);
+        Use(bandage);
+        Tap(handler.glass);
+        Assert.Equal("Knife", bandage.name);
+        Tap(bandage.gameObject);
+        Assert.Equal(1, State(room));
+        Tap(tap);
+        Host.Wait(1.1f);
+        AssertSolved(69);
+    }
+
+    [Fact]
+    public void Room70EnterTheCode()
+    {
+        RoomController room = Room(70);
+        Door070KeyboardEventsHandler handler = room.gameObject.AddComponent<Door070KeyboardEventsHandler>();
+        GameObject button = Btn("KeypadButton", room.gameObject);
+        Door070KeyboardButton keypadButton = button.AddComponent<Door070KeyboardButton>();
+        keypadButton.controller = room;
+        keypadButton.keyboardController = handler.keyboardController = Keypad(room.gameObject, "70");
+        Play(room);
+        Tap(button);
+        Host.Step();
+        Enter(handler.keyboardController, "71");
+        AssertShut(70);
+        Enter(handler.keyboardController, "70");
+        AssertSolved(70);
+    }
 }
