@@ -54,7 +54,7 @@ public static class Scene
         gameManager.inventoryController.cells = new InventoryCell[cellCount];
         for (int i = 0; i < cellCount; i++)
         {
-            GameObject cell = Make("Cell" + (i + 1), inventory, i * 1.2f - 3, 0);
+            GameObject cell = Button("Cell" + (i + 1), inventory, x: i * 1.2f - 3);
             cell.tag = cell.name;
             gameManager.inventoryController.cells[i] = cell.AddComponent<InventoryCell>();
         }

@@ -1,11 +1,38 @@
 using UnityEngine;
 
 /// <summary>
-/// One cell of the inventory bar (tagged "Cell1", "Cell2", ...): the item it holds.
+/// One cell of the inventory bar (tagged "Cell1", "Cell2", ...): the item it holds. A tap on the
+/// cell selects or deselects its item, whatever the rooms have done to the item's own collider.
 /// </summary>
 public class InventoryCell : MonoBehaviour
 {
     public PickedItem item;
+
+    void OnEnable()
+    {
+        tk2dUIItem uiItem = GetComponent<tk2dUIItem>();
+        if (uiItem)
+        {
+            uiItem.OnClick += Click;
+        }
+    }
+
+    void OnDisable()
+    {
+        tk2dUIItem uiItem = GetComponent<tk2dUIItem>();
+        if (uiItem)
+        {
+            uiItem.OnClick -= Click;
+        }
+    }
+
+    void Click()
+    {
+        if (item != null)
+        {
+            item.Click();
+        }
+    }
 
     /// <summary>
     /// Uses up the cell's item: it leaves the inventory and, with destroyItem, its object is

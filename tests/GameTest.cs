@@ -88,11 +88,11 @@ public abstract class GameTest : IDisposable
         return item;
     }
 
-    /// <summary>Picks the item up and selects it in its cell.</summary>
+    /// <summary>Picks the item up and selects it by tapping its cell.</summary>
     protected static void Use(PickedItem item)
     {
         Tap(item.gameObject);
-        Tap(item.gameObject);
+        Tap(item.transform.parent.gameObject);
     }
 
     /// <summary>The keypad panel (hidden) with its ten digit buttons and the room's code.</summary>

@@ -133,4 +133,96 @@ public class Rooms067To079Tests : GameTest
         Enter(handler.keyboardController, "70");
         AssertSolved(70);
     }
+
+    [Fact]
+    public void Room71CutTheRopesTiltForTheKey()
+    {
+        RoomController room = Room(71);
+        GameObject r = room.gameObject;
+        PickedItem knife = Item("Knife", r, x: 3);
+        Door071Controller controller = Btn("DoorLock", r, "OpenThisDoor", 0, 3).AddComponent<Door071Controller>();
+        controller.controller = room;
+        Door071Knife[] ropes = new Door071Knife[2];
+        for (int i = 0; i < 2; i++)
+        {
+            ropes[i] = Btn("Rope" + i, r, "CutRopes", i * 2 - 1).AddComponent<Door071Knife>();
+            Scene.Sprite(ropes[i].gameObject, "Ropes", "Ropes", "RopesDown");
+            ropes[i].controller = room;
+            ropes[i].doorController = controller;
+        }
+        controller.ropes1 = ropes[0];
+        controller.ropes2 = ropes[1];
+        Obj("Shelf", r).AddComponent<Door071Tilt>().ropes = ropes[0];
+        Door071TiltRight tilt = Obj("Hook", r).AddComponent<Door071TiltRight>();
+        tilt.roomController = room;
+        tilt.ropes = ropes[0];
+        PickedItem key = Item("Key", r, x: -3);
+        tilt.key = key.gameObject;
+        key.gameObject.SetActive(false);
+        Play(room);
+        Input.acceleration = new Vector3(-1, 0, 0);
+        Host.Wait(2);
+        Assert.False(key.gameObject.activeSelf);
+        Input.acceleration = Vector3.zero;
+        Use(knife);
+        Tap(ropes[0].gameObject);
+        Assert.Equal(2, State(room));
+        Tap(knife.gameObject);
+        Assert.Equal(4, State(room));
+        Tap(ropes[1].gameObject);
+        Assert.Equal(5, State(room));
+        Assert.True(knife == null);
+        Input.acceleration = new Vector3(-1, 0, 0);
+        Host.Wait(2.1f);
+        Assert.Equal(6, State(room));
+        Use(key);
+        Tap(controller.gameObject);
+        AssertSolved(71);
+    }
+
+    [Fact]
+    public void Room72BreakTheClockGlassPullTheWeightCatchTheKeyFromTheBird()
+    {
+        RoomController room = Room(72);
+        GameObject r = room.gameObject;
+        PickedItem candleStick = Item("CandleStick", r, x: 3);
+        Door072Glass glass = Btn("ClockGlass", r, "ClickGlass", 0, 2).AddComponent<Door072Glass>();
+        Scene.Sprite(glass.gameObject, "GlassClock", "GlassClock", "BrokenGlassClock");
+        glass.controller = room;
+        glass.florGlass = Obj("FloorGlass", r);
+        glass.florGlass.SetActive(false);
+        Door072Weight weight = Btn("Weight", r, x: -0.07f, y: 0.5f).AddComponent<Door072Weight>();
+        weight.GetComponent<Collider>().enabled = false;
+        glass.weight = weight.gameObject;
+        weight.controller = room;
+        weight.weight2 = Obj("Weight2", r);
+        weight.minArrow = Obj("MinuteHand", r);
+        weight.hourArrow = Obj("HourHand", r);
+        weight.bird = Obj("Bird", r, 1.55f);
+        weight.keyWrapper = Obj("KeyWrapper", r, 2, 1);
+        PickedItem key = Item("Key", weight.keyWrapper);
+        weight.keyWrapper.transform.localEulerAngles = new Vector3(0, 0, 90);
+        key.GetComponent<Collider>().enabled = false;
+        weight.key = key.gameObject;
+        Btn("DoorLock", r, "OpenThisDoor", -3, 3).AddComponent<Door072OpenThisDoor>().controller = room;
+        Play(room);
+        Use(candleStick);
+        Tap(glass.gameObject);
+        Assert.Equal(4, State(room));
+        Host.Drag(weight.gameObject, new Vector3(-0.07f, -1, 0));
+        Host.Wait(5.1f);
+        Assert.Equal(5, State(room));
+        Host.Wait(1.6f);
+
+        Assert.Equal(4, State(room));
+        Host.Wait(0.6f);
+        Host.Drag(weight.gameObject, new Vector3(-0.07f, -1, 0));
+        Host.Wait(5.1f);
+        Tap(key.gameObject);
+        Host.Wait(1.6f);
+        Assert.Equal(2, State(room));
+        Tap(key.transform.parent.gameObject);
+        Tap(GameObject.Find("DoorLock"));
+        AssertSolved(72);
+    }
 }
