@@ -225,4 +225,111 @@ public class Rooms067To079Tests : GameTest
         Tap(GameObject.Find("DoorLock"));
         AssertSolved(72);
     }
+
+    [Fact]
+    public void Room73BuildTheBonfireRubItAlightCarryTheFlameToTheTorch()
+    {
+        RoomController room = Room(73);
+        GameObject r = room.gameObject;
+        string[] names = { "Wood1Item", "Wood2Item", "Wood3Item", "DryGrassItem", "Stick1Item", "Stick2Item" };
+        PickedItem[] pieces = System.Array.ConvertAll(names, name => Item(name, r, x: System.Array.IndexOf(names, name) - 3, y: 3));
+        GameObject bonfireObject = Btn("Bonfire", r, "MakeBonfire", onDown: "OnDownButton");
+        Door073Bonfire bonfire = bonfireObject.AddComponent<Door073Bonfire>();
+        bonfire.controller = room;
+        bonfire.items = new GameObject[5];
+        for (int i = 0; i < 5; i++)
+        {
+            bonfire.items[i] = Obj("Piece" + i, r);
+            bonfire.items[i].AddComponent<Collider>().enabled = false;
+            bonfire.items[i].SetActive(false);
+        }
+        bonfire.wood1 = bonfire.items[0];
+        bonfire.wood2 = bonfire.items[1];
+        bonfire.wood3 = bonfire.items[2];
+        bonfire.dryGrass = bonfire.items[3];
+        bonfire.stick1 = bonfire.items[4];
+        PickedItem torchItem = Item("TorchItem", r, x: 3);
+        torchItem.GetComponent<Collider>().enabled = false;
+        bonfire.torchFlameItem = Obj("TorchFlame", torchItem.gameObject);
+        bonfire.torchFlameItem.SetActive(false);
+        Door073MakeFire fire = bonfireObject.AddComponent<Door073MakeFire>();
+        fire.controller = room;
+        fire.bonfireController = bonfire;
+        fire.torchItem = torchItem.gameObject;
+        fire.flame = Obj("Flame", r);
+        fire.flame.transform.localScale = Vector3.zero;
+        bonfire.torch = Btn("WallTorch", r, "ClickTorch", -3, 2);
+        bonfire.torch.GetComponent<Collider>().enabled = false;
+        bonfire.torch.AddComponent<Renderer>().enabled = false;
+        Door073Torch torch = bonfire.torch.AddComponent<Door073Torch>();
+        torch.controller = room;
+        torch.torchFlame = bonfire.torchFlameItem;
+        torch.flame = Obj("TorchFire", r);
+        torch.darkness = Obj("Darkness", r);
+        torch.button = Btn("Button", r, "OpenThisDoor", 3, 3);
+        torch.button.GetComponent<Collider>().enabled = false;
+        torch.button.AddComponent<Door073OpenThisDoor>().controller = room;
+        torch.flame.SetActive(false);
+        Play(room);
+        Use(pieces[5]);
+        Rub(bonfireObject, 55);
+        Assert.False(torchItem.GetComponent<Collider>().enabled);
+        for (int i = 0; i < 5; i++)
+        {
+            Use(pieces[i]);
+            Tap(bonfireObject);
+        }
+        Assert.Equal(8, State(room));
+        Tap(pieces[5].transform.parent.gameObject);
+        Rub(bonfireObject, 55);
+        Assert.Equal(10, State(room));
+        Use(torchItem);
+        Tap(bonfireObject);
+        Assert.Equal(2, State(room));
+        Tap(torchItem.transform.parent.gameObject);
+        Tap(bonfire.torch);
+        Host.Wait(0.6f);
+        Assert.Equal(11, State(room));
+        Tap(torch.button);
+        AssertSolved(73);
+    }
+
+    [Fact]
+    public void Room74LetGoAsTheGuillotineFallsForTheKey()
+    {
+        RoomController room = Room(74);
+        GameObject r = room.gameObject;
+        Door074Giliotin guillotine = Btn("HoldButton", r, onDown: "OnDown", onRelease: "OnRelease").AddComponent<Door074Giliotin>();
+        guillotine.controller = room;
+        guillotine.blade = Obj("Blade", r, 0, 2.8f);
+        guillotine.blood = Obj("Blood", r);
+        Scene.Sprite(guillotine.blood, "Blood", "Blood");
+        guillotine.blood.SetActive(false);
+        guillotine.text = Obj("Text", r);
+        Scene.Sprite(guillotine.text, "LetsPlay", "LetsPlay", "TooFast", "YouLose");
+        guillotine.hook = Obj("Hook", r);
+        guillotine.keyWrapper = Obj("KeyWrapper", r);
+        PickedItem key = Item("Key", r, x: 3);
+        key.GetComponent<Collider>().enabled = false;
+        guillotine.key = key.gameObject;
+        Door074Button lockButton = Btn("Lock", r, "ClickButton", -3).AddComponent<Door074Button>();
+        lockButton.controller = room;
+        lockButton.open = Obj("Open", r);
+        lockButton.closed = Obj("Closed", r);
+        lockButton.open.SetActive(false);
+        Random.InitState(74);
+        Play(room);
+        Tap(guillotine.gameObject);
+        Assert.Equal(1, guillotine.text.GetComponent<tk2dSprite>().spriteId);
+        Host.Down(guillotine.gameObject);
+        for (int frame = 0; frame < 3000 && guillotine.blade.transform.localPosition.y >= 2.8f; frame++) Host.Step();
+        Host.Up();
+        Host.Wait(1.5f);
+        Assert.Equal(2, State(room));
+        Use(key);
+        Tap(lockButton.gameObject);
+        AssertShut(74);
+        Tap(lockButton.gameObject);
+        AssertSolved(74);
+    }
 }
