@@ -9,7 +9,9 @@ public class Door075Ghost : MonoBehaviour {
     public RoomController controller;
     private GameManager gameManager;
 
-    void Start()
+    // Awake, not Start: MoveGhost switches the ghost on and plays its laugh in the same call,
+    // before a Start would run.
+    void Awake()
     {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
         // posY and footX are read before the first bob so every later bob and repositioning starts

@@ -332,4 +332,46 @@ public class Rooms067To079Tests : GameTest
         Tap(lockButton.gameObject);
         AssertSolved(74);
     }
+
+    [Fact]
+    public void Room75PullTheHandleSurviveTheGhostEnterTheCode()
+    {
+        RoomController room = Room(75);
+        GameObject r = room.gameObject;
+        Door075Handle handle = Btn("Handle", r, "ClickHandle", 2).AddComponent<Door075Handle>();
+        handle.controller = room;
+        handle.animator = handle.gameObject.AddComponent<Animator>();
+        Door075KeyboardEventsHandler handler = r.AddComponent<Door075KeyboardEventsHandler>();
+        handler.keyboardController = Keypad(r, "75");
+        handle.key = Btn("KeypadButton", r, x: -2);
+        Door075KeyboardButton keypadButton = handle.key.AddComponent<Door075KeyboardButton>();
+        keypadButton.keyboardController = handler.keyboardController;
+        keypadButton.controller = room;
+        Door075Light light = handle.gameObject.AddComponent<Door075Light>();
+        light.animator = handle.animator;
+        light.dark = Obj("Dark", r);
+        Scene.Sprite(light.dark, "Dark", "Dark").color = new Color(1, 1, 1, 0);
+        light.ghostFull = Obj("GhostFull", r);
+        light.ghost = Obj("Ghost", r);
+        Scene.Sprite(light.ghost, "Ghost", "Ghost").color = new Color(1, 1, 1, 0);
+        Door075Ghost ghost = light.ghost.AddComponent<Door075Ghost>();
+        ghost.controller = room;
+        ghost.handle = handle.gameObject;
+        ghost.key = handle.key;
+        ghost.ghostWrapper = Obj("GhostWrapper", r);
+        ghost.foot = Scene.Sprite(Obj("Foot", r), "Foot", "Foot");
+        light.ghostFull.SetActive(false);
+        light.ghost.SetActive(false);
+        Play(room);
+        Tap(handle.gameObject);
+        Assert.Equal(1, handle.animator.GetInteger("State"));
+        Assert.False(Host.Tap(handle.key));
+        handle.gameObject.SendMessage("Glimmer");
+        Host.Wait(20);
+        Assert.Equal(3, AudioSource.played.FindAll(clip => clip == "sndLaughter").Count);
+        Tap(handle.key);
+        Host.Step();
+        Enter(handler.keyboardController, "75");
+        AssertSolved(75);
+    }
 }
