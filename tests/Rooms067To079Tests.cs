@@ -374,4 +374,56 @@ public class Rooms067To079Tests : GameTest
         Enter(handler.keyboardController, "75");
         AssertSolved(75);
     }
+
+    [Fact]
+    public void Room76WindTheClockForTheAxeChopTheHole()
+    {
+        RoomController room = Room(76);
+        GameObject r = room.gameObject;
+        PickedItem axe = Item("Axe", r, x: 3), key = Item("Key", r, x: -3);
+        axe.GetComponent<Collider>().enabled = false;
+        Door076Arrow arrow = Btn("Arrow", r, onDown: "OnDownClock", onRelease: "OnUpClock").AddComponent<Door076Arrow>();
+        arrow.controller = room;
+        arrow.axe = axe.gameObject;
+        arrow._light = Obj("Light", r);
+        Scene.Sprite(arrow._light, "Light", "Light").color = new Color(1, 1, 1, 0);
+        Door076Axe hole = Btn("Hole", r, "HitHole", -2).AddComponent<Door076Axe>();
+        hole.gameObject.AddComponent<Renderer>().enabled = false;
+        hole.key = key.gameObject;
+        key.gameObject.SetActive(false);
+        Btn("DoorLock", r, "OpenThisDoor", 0, 3).AddComponent<Door076OpenThisDoor>().controller = room;
+        Play(room);
+        Host.Down(arrow.gameObject);
+        Host.Step(200);
+        Host.Up();
+        Host.Step(10);
+        Assert.Equal(200, arrow.arrowPosZ);
+        Host.Down(arrow.gameObject);
+        Host.Step(165);
+        Assert.Equal(2, State(room));
+        Host.Up();
+        Use(axe);
+        Tap(hole.gameObject);
+        Use(key);
+        Tap(GameObject.Find("DoorLock"));
+        AssertSolved(76);
+    }
+
+    [Fact]
+    public void Room77EnterTheCode()
+    {
+        RoomController room = Room(77);
+        Door077KeyboardEventsHandler handler = room.gameObject.AddComponent<Door077KeyboardEventsHandler>();
+        GameObject button = Btn("KeypadButton", room.gameObject);
+        Door077KeyboardButton keypadButton = button.AddComponent<Door077KeyboardButton>();
+        keypadButton.controller = room;
+        keypadButton.keyboardController = handler.keyboardController = Keypad(room.gameObject, "77");
+        Play(room);
+        Tap(button);
+        Host.Step();
+        Enter(handler.keyboardController, "77");
+        AssertSolved(77);
+        Tap(button);
+        Assert.False(handler.keyboardController.keyboard.activeSelf);
+    }
 }
