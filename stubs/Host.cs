@@ -13,7 +13,7 @@ public static class Host
     static tk2dUIItem pressed;
     static bool fingerDown;
 
-    /// <summary>Runs frames: Starts, Updates, the UI manager's input update while a touch is held, due Invokes, tweens.</summary>
+    /// <summary>Runs frames: Starts, the UI manager's input update while a touch is held, Updates, due Invokes, tweens.</summary>
     public static void Step(int frames = 1)
     {
         for (int i = 0; i < frames; i++)
@@ -21,9 +21,9 @@ public static class Host
             Time.deltaTime = frameTime;
             Time.time += frameTime;
             RunStarts();
+            if (fingerDown && tk2dUIManager.Instance__NoCreate != null) tk2dUIManager.Instance.InputUpdate();
             foreach (var m in MonoBehaviour.live.ToList())
                 if (m.Running && m.started) m.Send("Update");
-            if (fingerDown && tk2dUIManager.Instance__NoCreate != null) tk2dUIManager.Instance.InputUpdate();
             foreach (var call in invokes.Where(c => c.due <= Time.time).ToList())
             {
                 invokes.Remove(call);

@@ -426,4 +426,94 @@ public class Rooms067To079Tests : GameTest
         Tap(button);
         Assert.False(handler.keyboardController.keyboard.activeSelf);
     }
+
+    [Fact]
+    public void Room78HangTheBucketFillItWithRocksPressTheButton()
+    {
+        RoomController room = Room(78);
+        GameObject r = room.gameObject;
+        GameObject bucket = Btn("Bucket", r, x: -2, y: -3.4f, onDown: "OnDown", onRelease: "OnRelease");
+        bucket.AddComponent<tk2dUIDragItem>();
+        bucket.AddComponent<Door078Bucket>().shadow = Obj("BucketShadow", r);
+        Door078Hook hook = Obj("Hook", r, 0, 1).AddComponent<Door078Hook>();
+        hook.bucket = bucket;
+        Door078Mechanism mechanism = r.AddComponent<Door078Mechanism>();
+        mechanism.hook = Obj("Pulley", r);
+        mechanism.wheel1 = Obj("Wheel1", r);
+        mechanism.wheel2 = Obj("Wheel2", r);
+        mechanism.weight = Obj("Weight", r);
+        mechanism.rope = Obj("Rope", r);
+        mechanism.btn = Btn("Button", r, "OpenThisDoor", 3, 3);
+        mechanism.btn.AddComponent<Door078OpenThisDoor>().controller = room;
+        mechanism.btn.SetActive(false);
+        GameObject[] rocks = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            rocks[i] = Btn("Rock" + i, r, x: i + 1, y: -3.4f, onDown: "OnDown", onRelease: "OnRelease");
+            rocks[i].AddComponent<tk2dUIDragItem>();
+            Door078Rocks rock = rocks[i].AddComponent<Door078Rocks>();
+            rock.dropPositoin = -3.4f;
+            rock.bucket = bucket;
+            rock.stone = Obj("Stone" + i, r);
+            rock.stone.SetActive(false);
+            rock.mechanismController = mechanism;
+            rock.hookController = hook;
+        }
+        Play(room);
+        Host.Drag(rocks[0], new Vector3(-2, -3.4f, 0));
+        Host.Wait(1);
+        Assert.True(rocks[0].activeSelf);
+        Host.Drag(bucket, new Vector3(-1, 1, 0));
+        Host.Wait(1.6f);
+        Assert.Equal(-3.4f, bucket.transform.localPosition.y, 3);
+        Host.Drag(bucket, new Vector3(0, 0.5f, 0));
+        Assert.Equal(-1.7f, bucket.transform.localPosition.y);
+        foreach (GameObject rock in rocks) Host.Drag(rock, new Vector3(0, -1.7f, 0));
+        Host.Wait(0.6f);
+        Tap(mechanism.btn);
+        AssertSolved(78);
+    }
+
+    [Fact]
+    public void Room79InflateTheBalloonCarryItToTheChildPullTheLever()
+    {
+        RoomController room = Room(79);
+        GameObject r = room.gameObject;
+        PickedItem balloonItem = Item("BlueBallon", r, x: 3);
+        GameObject balloon = Btn("Blue", r, "InflatingBall", -2, onDown: "OnDown", onRelease: "OnRelease");
+        balloon.AddComponent<Renderer>().enabled = false;
+        Scene.Sprite(balloon, "Blue", "Blue").scale = new Vector3(0.1f, 0.1f, 1);
+        balloon.AddComponent<tk2dUIDragItem>().enabled = false;
+        balloon.AddComponent<Door079Ballon>().controller = room;
+        Door079Children child = Obj("Child", r, 2, 2).AddComponent<Door079Children>();
+        Scene.Sprite(child.gameObject, "Child", "Child");
+        child.controller = room;
+        child.ball = balloon;
+        child.shadow = Obj("ChildShadow", r);
+        child.state = 7;
+        Btn("Lever", r, "OpenThisDoor", 3, 3).AddComponent<Door079Lever>().controller = room;
+        Play(room);
+        Use(balloonItem);
+        Tap(balloon);
+        Host.Down(balloon);
+        Host.Step(50);
+        Host.Up();
+        Host.Step();
+        Assert.Equal(3, State(room));
+        Host.Down(balloon);
+        Host.Step(95);
+        Assert.Equal(4, State(room));
+        for (int i = 1; i <= 10; i++)
+        {
+            Host.Move(new Vector3(-2 + 0.4f * i, 0.2f * i, 0));
+            Host.Step();
+        }
+        Host.Up();
+        Host.Wait(0.6f);
+        Assert.Equal(7, State(room));
+        Assert.False(child.gameObject.activeSelf);
+        Tap(GameObject.Find("Lever"));
+        Host.Wait(0.6f);
+        AssertSolved(79);
+    }
 }
