@@ -29,6 +29,8 @@ public class Door082Controller : MonoBehaviour {
 		if (i == 5 && !isActive)
 		{
 			isActive = true;
+			// The centre picture stops on the match.
+			isRight = true;
 			foreach (GameObject item in items)
 			{
 				item.GetComponent<Collider>().enabled = false;
