@@ -102,7 +102,7 @@ public class Door084Ground : MonoBehaviour
                 Instantiate(batPrefab);
                 bat = GameObject.Find("Bat(Clone)");
                 bat.transform.SetParent(transform.parent);
-                LeanTween.moveLocal(bat, new Vector3(0.8f, -0.5f, 10f), 0.7f).setOnComplete(() =>
+                LeanTween.moveLocal(bat, new Vector3(0.8f, -0.5f, 0f), 0.7f).setOnComplete(() =>
                 {
                     LeanTween.moveLocal(bat, new Vector3(1.6f, -1.3f, 0f), 0.5f).setOnComplete(() =>
                     {

@@ -137,4 +137,64 @@ public class Rooms080To090Tests : GameTest
         Host.Wait(3);
         Assert.Equal(shown, centreSprite.spriteId);
     }
+
+    [Fact]
+    public void Room83EnterTheCode()
+    {
+        RoomController room = Room(83);
+        Door083KeyboardEventsHandler handler = room.gameObject.AddComponent<Door083KeyboardEventsHandler>();
+        GameObject button = Btn("KeypadButton", room.gameObject);
+        Door083KeyboardButton keypadButton = button.AddComponent<Door083KeyboardButton>();
+        keypadButton.controller = room;
+        keypadButton.keyboardController = handler.keyboardController = Keypad(room.gameObject, "83");
+        Play(room);
+        Tap(button);
+        Host.Step();
+        Enter(handler.keyboardController, "83");
+        AssertSolved(83);
+    }
+
+    [Fact]
+    public void Room84BuryTheBoxTheBatAndTheHatWithinTwoSeconds()
+    {
+        RoomController room = Room(84);
+        GameObject r = room.gameObject;
+        Door084Ground ground = Btn("Ground", r, "HideToGround", 0, -2).AddComponent<Door084Ground>();
+        ground.controller = room;
+        string[] names = { "Box", "Bat", "Hat" };
+        PickedItem[] items = new PickedItem[3];
+        GameObject[] prefabs = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            items[i] = Item(names[i], r, x: i - 1, y: 2);
+            prefabs[i] = Item(names[i], null, x: 50).gameObject;
+        }
+        ground.box = items[0].gameObject;
+        ground.bat = items[1].gameObject;
+        ground.hat = items[2].gameObject;
+        ground.boxPrefab = prefabs[0];
+        ground.batPrefab = prefabs[1];
+        ground.hatPrefab = prefabs[2];
+        PickedItem key = Item("Key", r, x: 2, y: -3);
+        ground.key = key.gameObject;
+        Btn("DoorLock", r, "OpenThisDoor", -3, 3).AddComponent<Door084OpenThisDoor>().controller = room;
+        Play(room);
+        foreach (PickedItem item in items) Tap(item.gameObject);
+        Tap(items[1].transform.parent.gameObject);
+        Tap(ground.gameObject);
+        Host.Wait(2.4f);
+        GameObject batAgain = GameObject.Find("Bat(Clone)");
+        Assert.Equal(0f, batAgain.transform.localPosition.z);
+        Host.Wait(1);
+        Tap(batAgain);
+        foreach (GameObject item in new[] { batAgain, ground.box, ground.hat })
+        {
+            Tap(item.transform.parent.gameObject);
+            Tap(ground.gameObject);
+        }
+        Host.Wait(3.3f);
+        Use(key);
+        Tap(GameObject.Find("DoorLock"));
+        AssertSolved(84);
+    }
 }
