@@ -22,9 +22,10 @@ public class Door085Water : MonoBehaviour {
 				if (gameObject.GetComponent<tk2dSprite>().color.a >= 1f)
 				{
 					AudioSource.PlayClipAtPoint(gameManager.sndMagic, Camera.main.transform.position);
-					// The item is deselected before its stateOnSelect is changed.
-					gameManager.GetInventoryController().GetActiveItem().Deselect();
+					// stateOnSelect is changed while the item is still the active one, then it is
+					// deselected.
 					gameManager.GetInventoryController().GetActiveItem().stateOnSelect = 4;
+					gameManager.GetInventoryController().GetActiveItem().Deselect();
 					controller.tutorialAnimator.SetInteger("State", 3);
 					LeanTween.alpha(gameObject, 0f, 0.5f).setOnComplete(() =>
 					{

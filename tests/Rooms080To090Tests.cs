@@ -197,4 +197,65 @@ public class Rooms080To090Tests : GameTest
         Tap(GameObject.Find("DoorLock"));
         AssertSolved(84);
     }
+
+    [Fact]
+    public void Room85BoilTheWaterBrewTheTeaForTheKey()
+    {
+        RoomController room = Room(85);
+        GameObject r = room.gameObject;
+        PickedItem teapotItem = Item("TeapotMetallItem", r, x: 3), hand = Item("Hand", r, x: 2), key = Item("Key", r, x: -3);
+        hand.GetComponent<Collider>().enabled = key.GetComponent<Collider>().enabled = false;
+        GameObject water = Btn("Water", r, "ClickWater", 0, 2);
+        Scene.Sprite(water, "Water", "Water").color = new Color(1, 1, 1, 0);
+        water.AddComponent<Door085Water>().controller = room;
+        PickedItem teapot = Item("TeapotMetall", r, false, -1, onClick: "ClickTeapotMetall");
+        teapot.gameObject.AddComponent<Renderer>().enabled = false;
+        Scene.Sprite(teapot.gameObject, "Teapot", "Teapot", "TeapotWithHand");
+        Door085TeapotMetall stove = teapot.gameObject.AddComponent<Door085TeapotMetall>();
+        stove.controller = room;
+        stove.water = water;
+        stove.hand = hand.gameObject;
+        stove.smoke = Obj("Smoke", r);
+        PickedItem blue = Item("TeatopBlue", r, false, -2, onClick: "ClickTeapotBlue");
+        Door085teapotBlue blueTeapot = blue.gameObject.AddComponent<Door085teapotBlue>();
+        blueTeapot.controller = room;
+        blueTeapot.smoke = Obj("BlueSmoke", r);
+        Door085Tea tea = Btn("Cup", r, "MakeTea", 1, -2).AddComponent<Door085Tea>();
+        tea.controller = room;
+        tea.heater = Obj("Heater", r);
+        tea.heater.SetActive(false);
+        tea.key = key.gameObject;
+        Btn("DoorLock", r, "OpenThisDoor", 3, 3).AddComponent<Door085OpenThisDoor>().controller = room;
+        Play(room);
+        Tap(water);
+        Host.Wait(0.6f);
+        Assert.Equal(2, State(room));
+        Use(teapotItem);
+        Tap(teapot.gameObject);
+        Assert.False(hand.GetComponent<Collider>().enabled);
+        Tap(water);
+        Host.Wait(0.6f);
+        Assert.False(water.activeSelf);
+        Assert.Null(gameManager.GetInventoryController().GetActiveItem());
+        Tap(teapotItem.transform.parent.gameObject);
+        Assert.Equal(4, State(room));
+        Tap(teapot.gameObject);
+        Host.Wait(1.6f);
+        Assert.Equal(9, State(room));
+        Use(hand);
+        Tap(teapot.gameObject);
+        Host.Wait(0.6f);
+        Assert.Equal(3, State(room));
+        Tap(teapot.transform.parent.gameObject);
+        Tap(blue.gameObject);
+        Host.Wait(0.6f);
+        Assert.Equal(5, State(room));
+        Use(blue);
+        Tap(tea.gameObject);
+        Host.Wait(1.1f);
+        Assert.Equal(7, State(room));
+        Use(key);
+        Tap(GameObject.Find("DoorLock"));
+        AssertSolved(85);
+    }
 }
