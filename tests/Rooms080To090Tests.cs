@@ -258,4 +258,85 @@ public class Rooms080To090Tests : GameTest
         Tap(GameObject.Find("DoorLock"));
         AssertSolved(85);
     }
+
+    [Fact]
+    public void Room86CloseTheWindowLightTheCandleTouchTheRightHand()
+    {
+        RoomController room = Room(86);
+        GameObject r = room.gameObject;
+        PickedItem matchBox = Item("MatchBox", r, x: 3), key = Item("Key", r, x: -3, y: 2);
+        matchBox.GetComponent<Collider>().enabled = key.GetComponent<Collider>().enabled = false;
+        key.gameObject.AddComponent<Door086Key>().controller = room;
+        key.gameObject.SetActive(false);
+        Door086Window window = Btn("Window", r, "ClosedWindow", 0, 3).AddComponent<Door086Window>();
+        window.controller = room;
+        window.windowBack = Obj("WindowBack", r);
+        window.matchBox = matchBox.gameObject;
+        Door086Candle candle = Btn("Candle", r, "MakeFire").AddComponent<Door086Candle>();
+        candle.controller = room;
+        candle.windowController = window;
+        candle.flame = Obj("Flame", r);
+        candle.particle = Obj("Particle", r);
+        candle.heck = Obj("Heck", r);
+        candle.heck.SetActive(false);
+        Door086HeckHand[] hands = new Door086HeckHand[2];
+        for (int i = 0; i < 2; i++)
+        {
+            hands[i] = Btn("Hand" + i, r, "TouchHand", i * 2 - 1, 1).AddComponent<Door086HeckHand>();
+            hands[i].controller = room;
+            hands[i].candleController = candle;
+            hands[i].key = key.gameObject;
+            hands[i].flame = candle.flame;
+            hands[i].particle = candle.particle;
+            hands[i].heck = candle.heck;
+        }
+        candle.leftHand = hands[0];
+        candle.rightHand = hands[1];
+        Door086OpenThisDoor door = Btn("DoorLock", r, "OpenThisDoor", 3, 3).AddComponent<Door086OpenThisDoor>();
+        door.controller = room;
+        door.matchBox = matchBox.gameObject;
+        Play(room);
+        Tap(window.gameObject);
+        Host.Wait(0.4f);
+        Assert.Equal(2, State(room));
+        Use(matchBox);
+        Tap(candle.gameObject);
+        Host.Wait(0.6f);
+        Tap(hands[State(room) == 5 ? 1 : 0].gameObject);
+        Host.Wait(0.4f);
+        Assert.Equal(3, State(room));
+        Tap(matchBox.transform.parent.gameObject);
+        Tap(candle.gameObject);
+        Host.Wait(0.6f);
+        Tap(hands[State(room) == 5 ? 0 : 1].gameObject);
+        Host.Wait(0.6f);
+        Assert.Equal(7, State(room));
+        Use(key);
+        Tap(door.gameObject);
+        AssertSolved(86);
+        Assert.True(matchBox == null);
+    }
+
+    [Fact]
+    public void Room87SlideTheBoardAsideAndEnterTheCode()
+    {
+        RoomController room = Room(87);
+        GameObject r = room.gameObject;
+        Door087KeyboardEventsHandler handler = r.AddComponent<Door087KeyboardEventsHandler>();
+        Door087Board board = Btn("Board", r, "HideBoard").AddComponent<Door087Board>();
+        board.backBoard = board.gameObject;
+        board.button = Btn("KeypadButton", r);
+        board.button.GetComponent<Collider>().enabled = false;
+        Door087KeyboardButton keypadButton = board.button.AddComponent<Door087KeyboardButton>();
+        keypadButton.controller = room;
+        keypadButton.keyboardController = handler.keyboardController = Keypad(r, "87");
+        Play(room);
+        Assert.False(Host.Tap(board.button));
+        Tap(board.gameObject);
+        Host.Wait(1.1f);
+        Tap(board.button);
+        Host.Step();
+        Enter(handler.keyboardController, "87");
+        AssertSolved(87);
+    }
 }
