@@ -339,4 +339,69 @@ public class Rooms080To090Tests : GameTest
         Enter(handler.keyboardController, "87");
         AssertSolved(87);
     }
+
+    [Fact]
+    public void Room88BuildTheSnowmanAndDressIt()
+    {
+        RoomController room = Room(88);
+        GameObject r = room.gameObject;
+        string[] names = { "Bucket", "Carrot", "EyeLeft", "EyeRight", "ButtonTop", "ButtonBottom", "Broom" };
+        Door088SnowmenItems snowman = Btn("Snowman", r, "AddedItems", 0, 3).AddComponent<Door088SnowmenItems>();
+        snowman.controller = room;
+        snowman.items = new GameObject[7];
+        snowman.objects = new GameObject[7];
+        for (int i = 0; i < 7; i++)
+        {
+            snowman.items[i] = Item(names[i], r, x: i - 3, y: -3).gameObject;
+            snowman.items[i].GetComponent<Collider>().enabled = false;
+            snowman.objects[i] = Obj("Dressing" + i, r);
+            snowman.objects[i].SetActive(false);
+        }
+        GameObject[] balls = new GameObject[3];
+        GameObject below = null;
+        for (int i = 0; i < 3; i++)
+        {
+            balls[i] = Btn("Ball" + i, r, x: i * 2 - 3, y: -2, onDown: "OnDown", onRelease: "OnRelease");
+            balls[i].AddComponent<tk2dUIDragItem>();
+            balls[i].AddComponent<Door088SlideBall>().dropPositoin = -2;
+            Door088SnowHumman slot = Obj(i == 2 ? "HeadBall" : "Slot" + i, r, 2, i).AddComponent<Door088SnowHumman>();
+            slot.gameObject.AddComponent<Collider>();
+            slot.gameObject.AddComponent<Renderer>().enabled = false;
+            slot.controller = room;
+            slot.ball = balls[i];
+            slot.middleBall = below;
+            slot.bucket = snowman.items[0];
+            below = slot.gameObject;
+        }
+        Play(room);
+        Host.Drag(balls[1], new Vector3(2, 1, 0));
+        Assert.True(balls[1].activeSelf);
+        Host.Wait(1.5f);
+        foreach (int i in new[] { 0, 1, 2 }) Host.Drag(balls[i], new Vector3(2, i, 0));
+        Assert.Equal(3, State(room));
+        int[] states = { 6, 7, 7, 7, 7, 8, 0 };
+        for (int i = 0; i < 7; i++)
+        {
+            Use(snowman.items[i].GetComponent<PickedItem>());
+            Tap(snowman.gameObject);
+            Assert.Equal(states[i], State(room));
+        }
+        AssertSolved(88);
+    }
+
+    [Fact]
+    public void Room89EnterTheCode()
+    {
+        RoomController room = Room(89);
+        Door089KeyboardEventsHandler handler = room.gameObject.AddComponent<Door089KeyboardEventsHandler>();
+        GameObject button = Btn("KeypadButton", room.gameObject);
+        Door089KeyboardButton keypadButton = button.AddComponent<Door089KeyboardButton>();
+        keypadButton.controller = room;
+        keypadButton.keyboardController = handler.keyboardController = Keypad(room.gameObject, "89");
+        Play(room);
+        Tap(button);
+        Host.Step();
+        Enter(handler.keyboardController, "89");
+        AssertSolved(89);
+    }
 }
