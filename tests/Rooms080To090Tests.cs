@@ -404,4 +404,66 @@ public class Rooms080To090Tests : GameTest
         Enter(handler.keyboardController, "89");
         AssertSolved(89);
     }
+
+    [Fact]
+    public void Room90ShakeDownTheBucketPumpWaterForThePig()
+    {
+        RoomController room = Room(90);
+        GameObject r = room.gameObject;
+        PickedItem bucketItem = Item("BucketItem", r, x: 3, y: 2);
+        bucketItem.GetComponent<Collider>().enabled = false;
+        bucketItem.gameObject.AddComponent<Door090ShakePhone>().controller = room;
+        PickedItem leverItem = Item("LeverItem", r, x: -3);
+        leverItem.GetComponent<Collider>().enabled = false;
+        PickedItem bucket = Item("Bucket", r, false, 1, -1, "AddedBucket");
+        bucket.gameObject.AddComponent<Renderer>().enabled = false;
+        Door090Bucket spot = bucket.gameObject.AddComponent<Door090Bucket>();
+        spot.controller = room;
+        spot.leverItem = leverItem.gameObject;
+        GameObject pump = Btn("Pump", r, "AddedLever", 0, 1);
+        pump.transform.localEulerAngles = new Vector3(0, 0, 250);
+        Dorr090Lever lever = pump.AddComponent<Dorr090Lever>();
+        lever.controller = room;
+        lever.lever = Obj("PumpLever", pump);
+        lever.lever.SetActive(false);
+        Door090RotateLever rotate = pump.AddComponent<Door090RotateLever>();
+        rotate.enabled = false;
+        rotate.controller = room;
+        rotate.water = Obj("Water", r);
+        rotate.waterBucket = Obj("BucketWater", r);
+        rotate.bucket = bucket.gameObject;
+        Door090Trough trough = Btn("Trough", r, "AddedWater", -2, -2).AddComponent<Door090Trough>();
+        trough.controller = room;
+        trough.icon = Obj("Icon", r);
+        trough.pig = Obj("Pig", r);
+        Scene.Sprite(trough.pig, "Pig", "Pig", "PigOnFits");
+        PickedItem key = Item("Key", r, x: -3, y: 3);
+        trough.key = key.gameObject;
+        key.gameObject.SetActive(false);
+        Btn("DoorLock", r, "OpenThisDoor", 3, 3).AddComponent<Door090OpenThisDoor>().controller = room;
+        Play(room);
+        Input.acceleration = new Vector3(0, 2, 0);
+        Host.Wait(0.6f);
+        Input.acceleration = Vector3.zero;
+        Assert.Equal(2, State(room));
+        Use(bucketItem);
+        Tap(bucket.gameObject);
+        Assert.Equal(5, State(room));
+        Use(leverItem);
+        Tap(pump);
+        Assert.Equal(7, State(room));
+        for (int pull = 0; pull < 3; pull++)
+        {
+            Host.Drag(pump, new Vector3(0, -0.5f, 0));
+            Host.Wait(0.6f);
+        }
+        Assert.Equal(4, State(room));
+        Use(bucket);
+        Tap(trough.gameObject);
+        Host.Wait(0.9f);
+        Assert.Equal(9, State(room));
+        Use(key);
+        Tap(GameObject.Find("DoorLock"));
+        AssertSolved(90);
+    }
 }
