@@ -55,7 +55,7 @@ public class Door091Mouth : tk2dUIBaseItemControl
         pos.x = transform.eulerAngles.x;
         transform.eulerAngles = pos;
 
-        if (uiItem.transform.eulerAngles.z > 46 && uiItem.transform.eulerAngles.z < 0) {
+        if (uiItem.transform.eulerAngles.z > 46 && uiItem.transform.eulerAngles.z < 350) {
             uiItem.transform.eulerAngles = new Vector3(0, 0, 46);
         }
         else if (uiItem.transform.eulerAngles.z <= 20)
