@@ -65,12 +65,12 @@ public class Door094Cop : MonoBehaviour
                         });
                         LeanTween.alpha(hand, 0, 0.5f).setOnComplete(delegate
                         {
-                            gameObject.SetActive(false);
+                            hand.SetActive(false);
                         });
                         // Only this callback opens the door.
                         LeanTween.alpha(cop, 0, 0.5f).setOnComplete(delegate
                         {
-                            gameObject.SetActive(false);
+                            cop.SetActive(false);
 
                             OpenThisDoor();                            
                         });

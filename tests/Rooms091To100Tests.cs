@@ -72,4 +72,75 @@ public class Rooms091To100Tests : GameTest
         AssertSolved(92);
         Assert.True(flashLight == null);
     }
+
+    [Fact]
+    public void Room93TiltForTheValveShutTheSteamClampThePipe()
+    {
+        RoomController room = Room(93);
+        GameObject r = room.gameObject;
+        PickedItem valveItem = Item("ValveItem", r, false, 2);
+        valveItem.gameObject.AddComponent<Door093TillPhone>().roomController = room;
+        PickedItem clampItem = Item("ClampItem", r, x: -3);
+        clampItem.GetComponent<Collider>().enabled = false;
+        Door093Valve valve = Btn("Valve", r, "ClickValve", 0, 2).AddComponent<Door093Valve>();
+        valve.gameObject.AddComponent<Renderer>().enabled = false;
+        valve.controller = room;
+        valve.steam = Obj("Steam", r);
+        valve.steamParticles = Obj("SteamParticles", r);
+        valve.clampItem = clampItem.gameObject;
+        valve.clamp = Btn("Clamp", r, "ClickClamp", -2, 2);
+        valve.clamp.AddComponent<Renderer>().enabled = false;
+        valve.clamp.AddComponent<Door093Clamp>().controller = room;
+        Play(room);
+        Tap(valve.gameObject);
+        Input.acceleration = new Vector3(-1, 0, 0);
+        Host.Wait(2.7f);
+        Input.acceleration = Vector3.zero;
+        Assert.Equal(2, State(room));
+        Use(valveItem);
+        Tap(valve.gameObject);
+        Tap(valve.gameObject);
+        Host.Wait(0.6f);
+        Assert.Equal(5, State(room));
+        Use(clampItem);
+        Tap(valve.clamp);
+        Assert.Equal(4, State(room));
+        Tap(valve.gameObject);
+        Host.Wait(0.6f);
+        AssertSolved(93);
+    }
+
+    [Fact]
+    public void Room94RubOffTheGraffitiAndThePoliceLeave()
+    {
+        RoomController room = Room(94);
+        GameObject r = room.gameObject;
+        PickedItem rag = Item("Rag", r, x: 3);
+        Door094Cop cop = Obj("Stick", r).AddComponent<Door094Cop>();
+        cop.controller = room;
+        cop.hand = Obj("Hand", r);
+        cop.cop = Obj("Cop", r);
+        cop.graffity = new GameObject[4];
+        for (int i = 0; i < 4; i++)
+        {
+            cop.graffity[i] = Btn("Graffiti" + i, r, x: i - 2, y: 1, onDown: "OnDownButton");
+            Scene.Sprite(cop.graffity[i], "Graffiti", "Graffiti");
+            Door094ClearGraffity graffiti = cop.graffity[i].AddComponent<Door094ClearGraffity>();
+            graffiti.controller = room;
+            graffiti.copController = cop;
+        }
+        Play(room);
+        Rub(cop.graffity[0], 50);
+        Assert.True(cop.graffity[0].activeSelf);
+        Use(rag);
+        foreach (GameObject graffiti in cop.graffity)
+        {
+            Rub(graffiti, 40);
+            Host.Wait(0.4f);
+        }
+        Host.Wait(0.6f);
+        AssertSolved(94);
+        Assert.False(cop.hand.activeSelf);
+        Assert.False(cop.cop.activeSelf);
+    }
 }
