@@ -143,4 +143,86 @@ public class Rooms091To100Tests : GameTest
         Assert.False(cop.hand.activeSelf);
         Assert.False(cop.cop.activeSelf);
     }
+
+    [Fact]
+    public void Room95SlideThePaperPunchTheTicketGiveItToTheHeck()
+    {
+        RoomController room = Room(95);
+        GameObject r = room.gameObject;
+        PickedItem ticked = Item("Ticked", r, x: 3);
+        Btn("Paper", r, x: 1.8f, y: -2).AddComponent<Door095SlidePaper>().controller = room;
+        Door095Puncher puncher = Btn("Puncher", r, "AddedTicket", -2).AddComponent<Door095Puncher>();
+        puncher.controller = room;
+        PickedItem ticket = Item("TicketInPuncher", r, false, -2);
+        Scene.Sprite(ticket.gameObject, "Ticket", "Ticket", "TicketUsed");
+        ticket.gameObject.SetActive(false);
+        puncher.ticket = ticket.gameObject;
+        GameObject lever = Btn("PuncherLever", r, x: -1, y: 1);
+        lever.transform.localEulerAngles = new Vector3(0, 0, 30);
+        lever.GetComponent<Collider>().enabled = false;
+        Door095Lever leverScript = lever.AddComponent<Door095Lever>();
+        leverScript.controller = room;
+        leverScript.ticket = ticket.gameObject;
+        puncher.lever = lever;
+        Door095Heck heck = Btn("Heck", r, "TakeTicket", 2, 2).AddComponent<Door095Heck>();
+        heck.controller = room;
+        heck.lever = lever;
+        Play(room);
+        Host.Drag(GameObject.Find("Paper"), new Vector3(2.5f, -2, 0));
+        Host.Wait(0.6f);
+        Assert.Equal(2, State(room));
+        Use(ticked);
+        Tap(puncher.gameObject);
+        Assert.Equal(4, State(room));
+        Host.Drag(lever, new Vector3(-1, 0.5f, 0));
+        Host.Wait(0.6f);
+        Assert.Equal(5, State(room));
+        Assert.Equal(1, ticket.GetComponent<tk2dSprite>().spriteId);
+        Tap(ticket.transform.parent.gameObject);
+        Assert.Equal(6, State(room));
+        Tap(heck.gameObject);
+        Host.Wait(0.6f);
+        AssertSolved(95);
+    }
+
+    [Fact]
+    public void Room96SlideThePictureTurnTheSafeHandleLiftTheShell()
+    {
+        RoomController room = Room(96);
+        GameObject r = room.gameObject;
+        Btn("Picture", r, x: -1.85f, y: 0.95f).AddComponent<Door096SlidePicture>().controller = room;
+        PickedItem key = Item("Key", r, x: 3);
+        key.GetComponent<Collider>().enabled = false;
+        Door096Shell shell = Btn("Shell", r, x: -1.73f, y: 0.45f).AddComponent<Door096Shell>();
+        shell.GetComponent<Collider>().enabled = false;
+        shell.controller = room;
+        shell.key = key.gameObject;
+        GameObject handle = Btn("Handle", r, x: 1, y: -1, onDown: "OnDown", onRelease: "OnRelease");
+        handle.transform.localEulerAngles = new Vector3(0, 0, 82);
+        Door096Handler handler = handle.AddComponent<Door096Handler>();
+        handler.controller = room;
+        handler.safeDoor = Obj("SafeDoor", r);
+        handler.openDoor = Obj("OpenDoor", r);
+        handler.shell = shell.gameObject;
+        Btn("DoorLock", r, "OpenThisDoor", 0, 3).AddComponent<Door096OpenThisDoor>().controller = room;
+        Play(room);
+        Host.Drag(GameObject.Find("Picture"), new Vector3(-2.5f, 0.95f, 0));
+        Host.Wait(0.6f);
+        Assert.Equal(2, State(room));
+        Host.Down(handle);
+        Host.Move(new Vector3(1, 0, 0));
+        Host.Step();
+        Assert.Equal(82f, handle.transform.eulerAngles.z, 2);
+        Host.Move(new Vector3(1.17f, -1.98f, 0));
+        Host.Step();
+        Host.Up();
+        Host.Wait(1.6f);
+        Assert.Equal(3, State(room));
+        Host.Drag(shell.gameObject, new Vector3(-1.73f, 1, 0));
+        Host.Wait(0.6f);
+        Assert.Equal(4, State(room));
+        Use(key);
+        Tap(GameObject.Find("DoorLock"));
+        AssertSolved(96);
+    }
 }
