@@ -225,4 +225,77 @@ public class Rooms091To100Tests : GameTest
         Tap(GameObject.Find("DoorLock"));
         AssertSolved(96);
     }
+
+    [Fact]
+    public void Room97PowerTheRobotWithTheBatteryAndEnterItsCode()
+    {
+        RoomController room = Room(97);
+        GameObject r = room.gameObject;
+        PickedItem battery = Item("BatteryItem", r, x: 2);
+        battery.gameObject.SetActive(false);
+        Door097Player player = Btn("Player", r, "OpenPlayer", 2).AddComponent<Door097Player>();
+        player.batteryItem = battery.gameObject;
+        Door097Robot robot = Btn("Robot", r, "AddedBattery", -2).AddComponent<Door097Robot>();
+        robot.gameObject.AddComponent<Renderer>().enabled = false;
+        robot._light = Obj("RobotLight", r);
+        robot.number = Obj("Number", r);
+        Scene.Sprite(robot.number, "Number", "Number").color = new Color(1, 1, 1, 0);
+        robot.particles = Obj("Particles", r);
+        robot.particles.SetActive(false);
+        Door097KeyboardEventsHandler handler = r.AddComponent<Door097KeyboardEventsHandler>();
+        handler._light = robot._light;
+        handler.number = robot.number;
+        handler.particles = robot.particles;
+        GameObject button = Btn("KeypadButton", r, x: 3, y: 3);
+        Door097KeyboardButton keypadButton = button.AddComponent<Door097KeyboardButton>();
+        keypadButton.controller = room;
+        keypadButton.keyboardController = handler.keyboardController = Keypad(r, "97");
+        Play(room);
+        Tap(robot.gameObject);
+        Assert.False(robot.GetComponent<Renderer>().enabled);
+        Tap(player.gameObject);
+        Use(battery);
+        Tap(robot.gameObject);
+        Host.Wait(2.5f);
+        Assert.Equal(1f, robot.number.GetComponent<tk2dSprite>().color.a);
+        Tap(button);
+        Host.Step();
+        Enter(handler.keyboardController, "97");
+        AssertSolved(97);
+    }
+
+    [Fact]
+    public void Room98MoveTheBushOpenTheWindowUnlockTheShield()
+    {
+        RoomController room = Room(98);
+        GameObject r = room.gameObject;
+        PickedItem key = Item("Key", r, x: 3);
+        key.GetComponent<Collider>().enabled = false;
+        Door098Bush bush = Btn("Bush", r, x: -1.85f, y: -1.52f).AddComponent<Door098Bush>();
+        bush.controller = room;
+        Door098OpenWindow window = Btn("Window", r, x: 2, y: 0.24f).AddComponent<Door098OpenWindow>();
+        window.GetComponent<Collider>().enabled = false;
+        window.controller = room;
+        window.key = key.gameObject;
+        bush.window = window.gameObject;
+        Door098Shield shield = Btn("Shield", r, "OpenShield", 0, 3).AddComponent<Door098Shield>();
+        shield.gameObject.AddComponent<Renderer>();
+        shield.controller = room;
+        shield.openedShield = Obj("OpenedShield", r);
+        Play(room);
+        Tap(shield.gameObject);
+        AssertShut(98);
+        Host.Drag(bush.gameObject, new Vector3(-2.5f, -1.52f, 0));
+        Host.Wait(0.6f);
+        Assert.Equal(2, State(room));
+        Host.Drag(window.gameObject, new Vector3(2, 1, 0));
+        Host.Wait(0.6f);
+        Assert.Equal(3, State(room));
+        Use(key);
+        Tap(shield.gameObject);
+        Host.Wait(0.7f);
+        Assert.Equal(5, State(room));
+        Tap(shield.gameObject);
+        AssertSolved(98);
+    }
 }
