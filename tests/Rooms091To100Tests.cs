@@ -298,4 +298,77 @@ public class Rooms091To100Tests : GameTest
         Tap(shield.gameObject);
         AssertSolved(98);
     }
+
+    [Fact]
+    public void Room99TiltTheStoneThrowItAtTheCrowSetTheJewel()
+    {
+        RoomController room = Room(99);
+        GameObject r = room.gameObject;
+        PickedItem stone = Item("Stone", r, x: -1, y: -2);
+        stone.GetComponent<Collider>().enabled = false;
+        stone.gameObject.AddComponent<Door099SStone>().roomController = room;
+        Door099Crow crow = Btn("Crow", r, "TouchCrow", 1, 1).AddComponent<Door099Crow>();
+        crow.controller = room;
+        crow.flyingCrow = Obj("FlyingCrow", r);
+        crow.flyingCrow.SetActive(false);
+        PickedItem jewel = Item("JewelItem", r, x: 1, y: 1);
+        jewel.GetComponent<Collider>().enabled = false;
+        jewel.gameObject.SetActive(false);
+        crow.jewel = jewel.gameObject;
+        PickedItem key = Item("Key", r, x: 3);
+        Door099Jewel socket = Btn("Socket", r, "OpenThisDoor", -2, 2).AddComponent<Door099Jewel>();
+        socket.gameObject.AddComponent<Renderer>().enabled = false;
+        socket.controller = room;
+        Play(room);
+        Tap(key.gameObject);
+        Tap(crow.gameObject);
+        Assert.Contains("sndCrow", AudioSource.played);
+        Input.acceleration = new Vector3(-1, 0, 0);
+        Host.Wait(2.1f);
+        Input.acceleration = Vector3.zero;
+        Assert.Equal(2, State(room));
+        Use(stone);
+        Tap(crow.gameObject);
+        Host.Wait(2.1f);
+        Assert.Equal(5, State(room));
+        Assert.Equal(key, gameManager.GetInventoryController().cells[0].item);
+        Assert.Null(gameManager.GetInventoryController().cells[1].item);
+        Use(jewel);
+        Tap(socket.gameObject);
+        Host.Wait(0.6f);
+        AssertSolved(99);
+    }
+
+    [Fact]
+    public void Room100CutTheRedLineWithTheScissors()
+    {
+        RoomController room = Room(100);
+        GameObject r = room.gameObject;
+        AudioSource background = Obj("BackgroundAudio", null).AddComponent<AudioSource>();
+        PickedItem scissors = Item("Scissors", r, x: 3, onClick: "OnUp");
+        Scene.Sprite(scissors.gameObject, "Scissors", "Scissors", "ScissorsItem");
+        scissors.gameObject.AddComponent<Door100Scissors>();
+        Door100RedLine line = Btn("RedLine", r, "CutRedLine").AddComponent<Door100RedLine>();
+        Scene.Sprite(line.gameObject, "RedLine", "RedLine");
+        line.controller = room;
+        line.headAnimator = Obj("Head", r).AddComponent<Animator>();
+        line.pawAnimator = Obj("Paw", r).AddComponent<Animator>();
+        line.headAnimator.enabled = line.pawAnimator.enabled = false;
+        line.sound = Obj("Music", r);
+        line.sound.AddComponent<AudioSource>().volume = 0;
+        line.sound.SetActive(false);
+        Play(room);
+        Host.Wait(1.5f);
+        Assert.Equal(0f, background.volume);
+        Assert.Equal(0.6f, line.sound.GetComponent<AudioSource>().volume, 1);
+        Assert.True(line.headAnimator.enabled);
+        Tap(line.gameObject);
+        Assert.Equal(1f, line.GetComponent<tk2dSprite>().color.a);
+        Use(scissors);
+        Assert.Equal(1, scissors.GetComponent<tk2dSprite>().spriteId);
+        Tap(line.gameObject);
+        Host.Wait(0.6f);
+        Assert.Equal(0f, line.GetComponent<tk2dSprite>().color.a);
+        Assert.True(scissors == null);
+    }
 }
