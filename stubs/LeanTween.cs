@@ -23,6 +23,9 @@ public static class LeanTween
 {
     internal static readonly List<LTDescr> tweens = new List<LTDescr>();
 
+    /// <summary>The value a tween shows at t; at the end exactly its target.</summary>
+    static float Between(float from, float to, float t) { return t >= 1 ? to : from + (to - from) * t; }
+
     static LTDescr Add(GameObject target, float time, Action<float> apply)
     {
         var tween = new LTDescr { target = target, duration = time, apply = apply };
@@ -45,19 +48,19 @@ public static class LeanTween
     public static LTDescr moveLocalX(GameObject go, float to, float time)
     {
         float from = go.transform.localPosition.x;
-        return Add(go, time, t => { Vector3 p = go.transform.localPosition; p.x = t >= 1 ? to : from + (to - from) * t; go.transform.localPosition = p; });
+        return Add(go, time, t => { Vector3 p = go.transform.localPosition; p.x = Between(from, to, t); go.transform.localPosition = p; });
     }
 
     public static LTDescr moveLocalY(GameObject go, float to, float time)
     {
         float from = go.transform.localPosition.y;
-        return Add(go, time, t => { Vector3 p = go.transform.localPosition; p.y = t >= 1 ? to : from + (to - from) * t; go.transform.localPosition = p; });
+        return Add(go, time, t => { Vector3 p = go.transform.localPosition; p.y = Between(from, to, t); go.transform.localPosition = p; });
     }
 
     public static LTDescr rotateZ(GameObject go, float to, float time)
     {
         float from = go.transform.localEulerAngles.z;
-        return Add(go, time, t => { Vector3 e = go.transform.localEulerAngles; e.z = t >= 1 ? to : from + (to - from) * t; go.transform.localEulerAngles = e; });
+        return Add(go, time, t => { Vector3 e = go.transform.localEulerAngles; e.z = Between(from, to, t); go.transform.localEulerAngles = e; });
     }
 
     public static LTDescr rotateLocal(GameObject go, Vector3 to, float time)
@@ -81,7 +84,7 @@ public static class LeanTween
         {
             if (sprite == null) return;
             Color c = sprite.color;
-            c.a = t >= 1 ? to : from + (to - from) * t;
+            c.a = Between(from, to, t);
             sprite.color = c;
         });
     }
