@@ -154,6 +154,8 @@ public class Rooms007To031Tests : GameTest
         Play(room);
         Tap(controller.keyboard);
         Host.Step();
+        Enter(controller.keyboardController, "4");
+        AssertShut(13);
         Enter(controller.keyboardController, "5");
         Assert.Equal(14, PlayerPrefs.GetInt("LastOpenedRoomID", 1));
         Assert.Equal(GameManager.DoorState.Closed, gameManager.GetDoorState());

@@ -150,6 +150,8 @@ public class Rooms080To090Tests : GameTest
         Play(room);
         Tap(button);
         Host.Step();
+        Enter(handler.keyboardController, "0");
+        AssertShut(83);
         Enter(handler.keyboardController, "83");
         AssertSolved(83);
     }
@@ -401,6 +403,8 @@ public class Rooms080To090Tests : GameTest
         Play(room);
         Tap(button);
         Host.Step();
+        Enter(handler.keyboardController, "0");
+        AssertShut(89);
         Enter(handler.keyboardController, "89");
         AssertSolved(89);
     }
