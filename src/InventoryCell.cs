@@ -67,6 +67,7 @@ public class InventoryCell : MonoBehaviour
         item = newItem;
         newItem.transform.SetParent(transform);
         newItem.transform.localPosition = Vector3.zero;
+        newItem.transform.localScale = new Vector3(0.8f, 0.8f, 1);
     }
 
     /// <summary>

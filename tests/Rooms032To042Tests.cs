@@ -48,7 +48,7 @@ public class Rooms032To042Tests : GameTest
         GameObject r = room.gameObject;
         PickedItem paper = Item("PaperJank", r, x: 2);
         paper.GetComponent<Collider>().enabled = false;
-        Scene.Sprite(paper.gameObject, "HalfCode", "HalfCode");
+        tk2dSprite paperSprite = Scene.Sprite(paper.gameObject, "Crumpled", "Crumpled", "HalfCode");
         paper.gameObject.AddComponent<Door033Paper>();
         Door033Basket basket = Obj("Basket", r).AddComponent<Door033Basket>();
         basket.controller = room;
@@ -56,8 +56,8 @@ public class Rooms032To042Tests : GameTest
         Door033Typewriter typewriter = Btn("Typewriter", r, "Click").AddComponent<Door033Typewriter>();
         typewriter.controller = room;
         typewriter.paperIn = Obj("PaperIn", r);
-        typewriter.paperOut = Obj("PaperOut", r);
-        Scene.Sprite(typewriter.paperOut, "FullCode", "FullCode");
+        typewriter.paperOut = Item("PaperOut", r).gameObject;
+        tk2dSprite pageSprite = Scene.Sprite(typewriter.paperOut, "Typed", "Typed", "FullCode");
         typewriter.paperOut.AddComponent<Door033PaperOut>();
         typewriter.paperIn.SetActive(false);
         typewriter.paperOut.SetActive(false);
@@ -75,9 +75,13 @@ public class Rooms032To042Tests : GameTest
         Host.Wait(0.5f);
         Assert.Equal(2, State(room));
         Use(paper);
+        Assert.Equal(1, paperSprite.spriteId);
         Tap(typewriter.gameObject);
         Tap(typewriter.gameObject);
         Assert.Equal(5, State(room));
+        Tap(typewriter.paperOut);
+        Host.Step();
+        Assert.Equal(1, pageSprite.spriteId);
         Tap(controller.keyboard);
         Host.Step();
         Enter(controller.keyboardController, "33");

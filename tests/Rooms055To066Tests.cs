@@ -337,6 +337,7 @@ public class Rooms055To066Tests : GameTest
         mix.smoke = Obj("Smoke", r);
         mix.smoke.SetActive(false);
         mix.key = key.gameObject;
+        key.gameObject.AddComponent<Door062Smoke>().smoke = mix.smoke;
         Btn("DoorLock", r, "OpenThisDoor", -3, 3).AddComponent<Door062OpenThisDoor>().controller = room;
         Play(room);
         Use(eye);
@@ -352,7 +353,10 @@ public class Rooms055To066Tests : GameTest
         Rub(boilerObject, 55);
         Host.Wait(1.6f);
         Assert.Equal(8, State(room));
+        Assert.True(mix.smoke.activeSelf);
         Use(key);
+        Host.Wait(0.6f);
+        Assert.False(mix.smoke.activeSelf);
         Tap(GameObject.Find("DoorLock"));
         AssertSolved(62);
     }
