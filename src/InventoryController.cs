@@ -23,8 +23,8 @@ public class InventoryController : MonoBehaviour
     }
 
     /// <summary>
-    /// Drops every item that has left its cell (used up, destroyed or moved away), and moves the
-    /// rest up so that the free cells are at the end.
+    /// Drops every item that has left its cell (used up, destroyed or moved away), destroying a
+    /// moved one, and moves the rest up so that the free cells are at the end.
     /// </summary>
     public void CleanUp()
     {
@@ -35,6 +35,10 @@ public class InventoryController : MonoBehaviour
             if (cell.Holds(cell.item))
             {
                 kept.Add(cell.item);
+            }
+            else if (cell.item != null)
+            {
+                Destroy(cell.item.gameObject);
             }
             cell.item = null;
         }

@@ -76,7 +76,7 @@ public class InventoryTests : GameTest
     }
 
     [Fact]
-    public void CleanUpDropsAnItemThatHasLeftItsCell()
+    public void CleanUpDestroysAnItemThatHasLeftItsCell()
     {
         PickedItem stone = Item("Stone", room.gameObject);
         PickedItem key = Item("Key", room.gameObject);
@@ -88,6 +88,6 @@ public class InventoryTests : GameTest
         Assert.Null(inventory.GetActiveItem());
         Assert.Equal(key, inventory.cells[0].item);
         Assert.Null(inventory.cells[1].item);
-        Assert.True(stone != null);
+        Assert.True(stone == null);
     }
 }

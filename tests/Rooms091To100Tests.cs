@@ -333,6 +333,7 @@ public class Rooms091To100Tests : GameTest
         Assert.Equal(5, State(room));
         Assert.Equal(key, gameManager.GetInventoryController().cells[0].item);
         Assert.Null(gameManager.GetInventoryController().cells[1].item);
+        Assert.True(stone == null);
         Use(jewel);
         Tap(socket.gameObject);
         Host.Wait(0.6f);
