@@ -65,13 +65,14 @@ public static class Host
 
     static Vector2 ScreenPoint(Vector3 world) { return Camera.main.WorldToScreenPoint(world); }
 
-    /// <summary>Puts the finger down on a world point; returns whether a UI item there took it.</summary>
+    /// <summary>Puts the finger down on a world point: the nearest collider there takes it, if it has a UI item.</summary>
     public static bool Down(Vector3 worldPoint)
     {
         Land();
-        pressed = GameObject.all.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<tk2dUIItem>())
-            .Where(item => item != null && item.Reachable && item.GetComponent<Collider>().Contains(worldPoint))
-            .OrderBy(item => item.transform.position.z).FirstOrDefault();
+        Collider nearest = GameObject.all.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Collider>())
+            .Where(c => c != null && c.enabled && c.Contains(worldPoint))
+            .OrderBy(c => c.transform.position.z).FirstOrDefault();
+        pressed = nearest != null ? nearest.GetComponent<tk2dUIItem>() : null;
         fingerDown = true;
         SetTouch(TouchPhase.Began, ScreenPoint(worldPoint));
         if (pressed) pressed.Press();

@@ -61,6 +61,15 @@ public abstract class GameTest : IDisposable
         Assert.True(Host.Tap(target), target.name + " cannot take a tap");
     }
 
+    /// <summary>A tap on a world point, taken by the nearest collider there; false when that has no UI item.</summary>
+    protected static bool TapAt(Vector3 point)
+    {
+        bool taken = Host.Down(point);
+        Host.Step();
+        Host.Up();
+        return taken;
+    }
+
     protected static int State(RoomController room)
     {
         return room.tutorialAnimator.GetInteger("State");

@@ -303,11 +303,13 @@ public class Rooms043To054Tests : GameTest
         openLock.lock1 = Scene.Button("Lock1", r, openLock.gameObject, onDown: "OnDownButton");
         openLock.lock2 = Scene.Button("Lock2", r, openLock.gameObject, "BlowHammer", 1);
         openLock.zasov = Obj("Bolt", r);
-        openLock.firstDoor = Obj("FirstDoor", r);
+        openLock.firstDoor = Obj("FirstDoor", r, 2, 2);
+        openLock.firstDoor.AddComponent<Collider>().transform.position = new Vector3(2, 2, -1);
         Door049PresToLever lever = Btn("Lever", r, "ClickLever", 2, 2).AddComponent<Door049PresToLever>();
         lever.controller = room;
         foreach (GameObject hidden in new[] { saw.gameObject, box.boxFirstPlan, openLock.lock2 }) hidden.SetActive(false);
         Play(room);
+        Assert.False(TapAt(lever.transform.position));
         Use(hummer);
         Tap(box.gameObject);
         Assert.Null(gameManager.GetInventoryController().GetActiveItem());
@@ -327,7 +329,7 @@ public class Rooms043To054Tests : GameTest
         Tap(openLock.lock2);
         Host.Wait(1.6f);
         Assert.Equal(6, State(room));
-        Tap(lever.gameObject);
+        Assert.True(TapAt(lever.transform.position));
         Host.Wait(1.1f);
         AssertSolved(49);
         Assert.False(openLock.firstDoor.activeSelf);
@@ -338,8 +340,10 @@ public class Rooms043To054Tests : GameTest
     {
         RoomController room = Room(50);
         GameObject r = room.gameObject;
-        Obj("Receiver", r, 1, 1).AddComponent<Door050TillPhone>().controller = room;
-        PickedItem rag = Item("Rag", r, x: 3);
+        GameObject receiver = Obj("Receiver", r, 1, 1);
+        receiver.AddComponent<Door050TillPhone>().controller = room;
+        receiver.AddComponent<Collider>().transform.position = new Vector3(1, 1, -1);
+        PickedItem rag = Item("Rag", r, x: 1, y: 1);
         Door050SlideRag target = Btn("Dirt", r, onDown: "OnDownButton").AddComponent<Door050SlideRag>();
         target.controller = room;
         target.keyboard = Btn("KeypadButton", r, x: -3);
@@ -350,6 +354,7 @@ public class Rooms043To054Tests : GameTest
         handler.keyboardController = button.keyboardController = Keypad(r, "50");
         Input.acceleration = new Vector3(0, 0, -1);
         Play(room);
+        Assert.False(TapAt(rag.transform.position));
         Input.acceleration = new Vector3(0, -1, 0);
         Host.Wait(2.5f);
         Assert.Equal(2, State(room));
@@ -357,7 +362,8 @@ public class Rooms043To054Tests : GameTest
         Host.Wait(1.5f);
         Host.Up();
         Assert.True(target.enabled);
-        Use(rag);
+        Assert.True(TapAt(rag.transform.position));
+        Tap(rag.transform.parent.gameObject);
         Host.Down(target.gameObject);
         Host.Wait(1.1f);
         Host.Up();
