@@ -60,6 +60,7 @@ public static class LeanTween
     public static LTDescr rotateZ(GameObject go, float to, float time)
     {
         float from = go.transform.localEulerAngles.z;
+        to = from - ((from - to) % 360 + 540) % 360 + 180; // the short way round; a half turn goes up
         return Add(go, time, t => { Vector3 e = go.transform.localEulerAngles; e.z = Between(from, to, t); go.transform.localEulerAngles = e; });
     }
 
