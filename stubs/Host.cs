@@ -69,10 +69,8 @@ public static class Host
     public static bool Down(Vector3 worldPoint)
     {
         Land();
-        Collider nearest = GameObject.all.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Collider>())
-            .Where(c => c != null && c.enabled && c.Contains(worldPoint))
-            .OrderBy(c => c.transform.position.z).FirstOrDefault();
-        pressed = nearest != null ? nearest.GetComponent<tk2dUIItem>() : null;
+        Physics.Raycast(new Ray(worldPoint), out RaycastHit hit, float.PositiveInfinity);
+        pressed = hit.collider != null ? hit.collider.GetComponent<tk2dUIItem>() : null;
         fingerDown = true;
         SetTouch(TouchPhase.Began, ScreenPoint(worldPoint));
         if (pressed) pressed.Press();
