@@ -31,6 +31,8 @@ public class Door074Giliotin : MonoBehaviour {
 			isUsed = true;
 
 			text.GetComponent<tk2dSprite> ().SetSprite ("LetsPlay");
+			// A tremble left over from a quick release stops, so only one loop counts.
+			LeanTween.cancel (blade);
 			TrembleBlade ();
 
 			AudioSource.PlayClipAtPoint (gameManager.sndClick, Camera.main.transform.position);

@@ -322,6 +322,8 @@ public class Rooms067To079Tests : GameTest
         Tap(guillotine.gameObject);
         Assert.Equal(1, guillotine.text.GetComponent<tk2dSprite>().spriteId);
         Host.Down(guillotine.gameObject);
+        Host.Wait(0.5f);
+        Assert.Equal(1, guillotine.timeToDo);
         for (int frame = 0; frame < 3000 && guillotine.blade.transform.localPosition.y >= 2.8f; frame++) Host.Step();
         Host.Up();
         Host.Wait(1.5f);
