@@ -86,7 +86,7 @@ public class Door010Weight : tk2dUIBaseItemControl
         offset = Vector3.zero;
         Vector3 newPos = CalculateNewPos();
         offset = this.transform.position - newPos;
-        gameObject.transform.rotation = new Quaternion(0, 0, 0, 0);
+        gameObject.transform.rotation = Quaternion.identity;
     }
 
 

@@ -13,7 +13,7 @@ public class Door025ProjectorWheel : MonoBehaviour
         {
             LeanTween.rotateZ(gameObject, 360, 2).setOnComplete(()=> 
             {
-                gameObject.transform.localRotation = new Quaternion(0, 0, 0, 0);
+                gameObject.transform.localRotation = Quaternion.identity;
                 RotateWheel();
             });
         });

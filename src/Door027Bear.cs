@@ -43,7 +43,7 @@ public class Door027Bear : MonoBehaviour
     {
         if(bear.transform.localScale.y < 1f)
             {
-                bear.transform.localRotation = new Quaternion(0, 0, 0, 0);
+                bear.transform.localRotation = Quaternion.identity;
                 enabled = false;
             }
     }

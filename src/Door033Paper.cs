@@ -8,7 +8,7 @@ public class Door033Paper : MonoBehaviour {
         {
             gameObject.GetComponent<tk2dSprite>().SetSprite("HalfCode");
             gameObject.transform.localScale = new Vector3(1, 1, 1);
-            gameObject.transform.localRotation = new Quaternion(0, 0, 0, 0);
+            gameObject.transform.localRotation = Quaternion.identity;
         }
 	}
 }
