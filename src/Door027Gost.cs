@@ -52,6 +52,8 @@ public class Door027Gost : MonoBehaviour
             gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
             AudioSource.PlayClipAtPoint(gameManager.sndChildeLaugh, Camera.main.transform.position);
             controller.tutorialAnimator.SetInteger("State", 0);
+            // The pulse stops, so the fade-out is not fought back up to 0.8 and 1.
+            LeanTween.cancel(gameObject);
             LeanTween.alpha(gameObject, 0f, 1f).setOnComplete(()=> 
             {
                 Open();

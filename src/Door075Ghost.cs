@@ -5,6 +5,7 @@ public class Door075Ghost : MonoBehaviour {
     public tk2dSprite foot;
     private Color ghostColor;
     private float posY, height, footX;
+    private Vector3 footStart;
     public GameObject ghostWrapper, handle, key;
     public RoomController controller;
     private GameManager gameManager;
@@ -18,6 +19,7 @@ public class Door075Ghost : MonoBehaviour {
         // from the scene values.
         posY = ghostWrapper.transform.localPosition.y;
         footX = foot.transform.localPosition.x;
+        footStart = foot.transform.localPosition;
         GhostFly();
     }
 
@@ -75,10 +77,11 @@ public class Door075Ghost : MonoBehaviour {
             handle.GetComponent<Collider>().enabled = true;
 			key.GetComponent<Collider> ().enabled = true;
 
-			// Scale 1 and the start position are restored after hiding, ready for the next
-			// MoveGhost.
+			// Scale 1 and the start positions of the ghost and its foot are restored after hiding,
+			// ready for the next MoveGhost.
 			transform.localScale = new Vector3(1f, 1f, 1f);
 			transform.localPosition = new Vector3(-0.14f, -0.76f, -1);
+			foot.transform.localPosition = footStart;
 
         });
     }

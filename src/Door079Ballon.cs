@@ -7,7 +7,8 @@ public class Door079Ballon : MonoBehaviour
 	private GameManager gameManager;
 
 	private bool isInflating, isSound;
-	private float scaleBallX, scaleBallY;
+	// The first inflation starts from 0.1, the same as after an early release.
+	private float scaleBallX = 0.1f, scaleBallY = 0.1f;
 
 	private Vector3 posBall;
 	
