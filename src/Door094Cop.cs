@@ -87,12 +87,16 @@ public class Door094Cop : MonoBehaviour
     }
 
     /// <summary>
-    /// Removes whatever item is active, then saves room 95 as unlocked without lowering a higher
-    /// saved room.
+    /// Removes whatever item is active, if any (the rag may have been deselected during the fades),
+    /// then saves room 95 as unlocked without lowering a higher saved room.
     /// </summary>
     private void OpenThisDoor()
     {
-        gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
+        InventoryCell activeCell = gameManager.GetInventoryController().GetActiveCell();
+        if (activeCell != null)
+        {
+            activeCell.ExtractItem(true);
+        }
         controller.OpenDoor();
 
         if (PlayerPrefs.GetInt("LastOpenedRoomID", 1) < 95)

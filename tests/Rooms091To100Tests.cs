@@ -138,6 +138,7 @@ public class Rooms091To100Tests : GameTest
             Rub(graffiti, 40);
             Host.Wait(0.4f);
         }
+        Tap(rag.transform.parent.gameObject);
         Host.Wait(0.6f);
         AssertSolved(94);
         Assert.False(cop.hand.activeSelf);
