@@ -20,7 +20,7 @@ public class Door008Controller : MonoBehaviour
     /// </summary>
     public void OpenDoor()
     {
-        if(lamps[0].activeSelf && lamps[1].activeSelf && lamps[2].activeSelf && lamps[3].activeSelf && lamps[4].activeSelf && lamps[5].activeSelf && gameManager.GetDoorState() == 0 )
+        if(lamps[0].activeSelf && lamps[1].activeSelf && lamps[2].activeSelf && lamps[3].activeSelf && lamps[4].activeSelf && lamps[5].activeSelf && gameManager.GetDoorState() == GameManager.DoorState.Closed )
         {
             GetComponent<RoomController>().OpenDoor();
             controller.tutorialAnimator.SetInteger("State", 0);

@@ -16,7 +16,7 @@ public class Door010Door : MonoBehaviour {
     /// </summary>
     void Click()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
             if (pickedItem != null)

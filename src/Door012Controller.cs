@@ -46,7 +46,7 @@ public class Door012Controller : MonoBehaviour
     /// </summary>
     public void ValidValueEntered()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             keyboard.GetComponent<Collider>().enabled = false;
             Open();

@@ -17,7 +17,7 @@ public class Door012KeyboardButton : MonoBehaviour {
 	/// </summary>
 	public void Clicked()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             keyboardController.ToggleKeyboard();
         }

@@ -63,7 +63,7 @@ public class Door013Controller : MonoBehaviour
     }
     public void ValidValueEntered()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             keyboard.GetComponent<Collider>().enabled = false;
             controller.tutorialAnimator.SetInteger("State", 0);

@@ -17,7 +17,7 @@ public class Door013KeyboardButton : MonoBehaviour
     {
         // Nothing happens unless door state is 0. Opening the keyboard also resets the tutorial
         // state to 0.
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             keyboardController.ToggleKeyboard();
             controller.tutorialAnimator.SetInteger("State", 0);

@@ -19,7 +19,7 @@ public class Door025Candle : MonoBehaviour
     /// </summary>
     public void MakeFire()
     {
-        if ( gameManager.GetDoorState() == 0)
+        if ( gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem selectedObject = gameManager.GetInventoryController().GetActiveItem();
 

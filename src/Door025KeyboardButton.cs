@@ -41,7 +41,7 @@ public class Door025KeyboardButton : tk2dUIBaseItemControl
     {
         // Ignored once door state is non-zero. Otherwise it plays the sound, toggles the keyboard
         // and resets the tutorial hint to state 0.
-        if(gameManager.GetDoorState() == 0)
+        if(gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             AudioSource.PlayClipAtPoint(gameManager.sndDz, Camera.main.transform.position);
             keyboardController.ToggleKeyboard();

@@ -24,7 +24,7 @@ public class Door025Projector : MonoBehaviour
     /// </summary>
     public void Light()
     {
-        if(gameManager.GetDoorState() == 0)
+        if(gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem selectedObject = gameManager.GetInventoryController().GetActiveItem();
 

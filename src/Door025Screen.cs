@@ -21,7 +21,7 @@ public class Door025Screen : MonoBehaviour
     /// </summary>
     public void ShowScreen()
     {
-        if( gameManager.GetDoorState() == 0)
+        if( gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem selectedObject = gameManager.GetInventoryController().GetActiveItem();
 

@@ -22,7 +22,7 @@ public class Door026Crow : MonoBehaviour
     /// </summary>
     public void Click()
     {
-        if(gameManager.GetDoorState() == 0)
+        if(gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem selectedObject = gameManager.GetInventoryController().GetActiveItem();
 
@@ -93,7 +93,7 @@ public class Door026Crow : MonoBehaviour
     /// </summary>
     public void Open()
     {
-        if( gameManager.GetDoorState() == 0)
+        if( gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem selectedObject = gameManager.GetInventoryController().GetActiveItem();
 

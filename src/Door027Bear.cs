@@ -19,7 +19,7 @@ public class Door027Bear : MonoBehaviour
     /// </summary>
     public void Bear()
     {
-        if( gameManager.GetDoorState() == 0)
+        if( gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem selectedObject = gameManager.GetInventoryController().GetActiveItem();
 

@@ -44,7 +44,7 @@ public class Door027Gost : MonoBehaviour
     /// </summary>
     public void TakeBear()
     {
-        if( gameManager.GetDoorState() == 0)
+        if( gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem selectedObject = gameManager.GetInventoryController().GetActiveItem();
         if(selectedObject != null && selectedObject.gameObject.name.Equals("Bear"))

@@ -17,7 +17,7 @@ public class Door028Book : MonoBehaviour
     /// </summary>
     public void ClickOnBook()
     {
-        if( gameManager.GetDoorState() == 0)
+        if( gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem selectedObject = gameManager.GetInventoryController().GetActiveItem();
 

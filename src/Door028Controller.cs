@@ -18,7 +18,7 @@ public class Door028Controller : MonoBehaviour
     /// </summary>
     public void OpenThisDoor()
     {
-        if( gameManager.GetDoorState() == 0)
+        if( gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem selectedObject = gameManager.GetInventoryController().GetActiveItem();
 

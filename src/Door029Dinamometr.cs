@@ -38,7 +38,7 @@ public class Door029Dinamometr : MonoBehaviour
     /// </summary>
     public void OnDown()
     {
-        if( gameManager.GetDoorState() == 0)
+        if( gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem selectedObject = gameManager.GetInventoryController().GetActiveItem();
             if(selectedObject != null && selectedObject.gameObject.name.Equals("Molot"))
@@ -51,7 +51,7 @@ public class Door029Dinamometr : MonoBehaviour
 
     public void OnUp()
     {
-        if( gameManager.GetDoorState() == 0)
+        if( gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem selectedObject = gameManager.GetInventoryController().GetActiveItem();
             if(selectedObject != null && selectedObject.gameObject.name.Equals("Molot"))

@@ -28,7 +28,7 @@ public class Door037KeyboardButton : tk2dUIBaseItemControl {
 
 	public void Clicked() {
 		// The keypad toggles only when GetDoorState returns 0. Any other value ignores the click.
-		if (gameManager.GetDoorState() == 0) {
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
 			AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Camera.main.transform.position);
 			keyboardController.ToggleKeyboard();
 		}

@@ -14,7 +14,7 @@ public class Door038OpenDoor : MonoBehaviour {
 	public void OpenThisDoor() {
 		// Needs the active inventory item to be named exactly "Key". It is used up before the door
 		// opens.
-		if (gameManager.GetDoorState() == 0) {
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
 			PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 			if (activeItem != null) {
 				if (activeItem.gameObject.name.Equals("Key")) {

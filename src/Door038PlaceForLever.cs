@@ -13,7 +13,7 @@ public class Door038PlaceForLever : MonoBehaviour {
 	public void MakeLever() {
 		// Consumes a "LeverItem" from inventory and shows the fitted lever. This place stops
 		// responding afterwards.
-		if (gameManager.GetDoorState() == 0) {
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
 			PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 			if (activeItem != null) {
 				if (activeItem.gameObject.name.Equals("LeverItem")) {

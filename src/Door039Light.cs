@@ -14,7 +14,7 @@ public class Door039Light : MonoBehaviour {
 
 	public void EnableLightBulb() {
 		// Consumes a "LightBulb" item, shows the bulb and enables the wire as the next step.
-		if (gameManager.GetDoorState() == 0) {
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
 			PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 			if (activeItem != null) {
 				if (activeItem.gameObject.name.Equals("LightBulb")) {

@@ -12,7 +12,7 @@ public class Door039OpenThisDoor : MonoBehaviour {
 	// MARK: - BEHAVIORS
 
 	public void OpenThisDoor() {
-		if (gameManager.GetDoorState() == 0) {
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
 			// The collider goes off first so the door cannot be opened twice.
 			gameObject.GetComponent<Collider>().enabled = false;
 			controller.tutorialAnimator.SetInteger("State", 0);

@@ -26,7 +26,7 @@ public class Door039Wheel : MonoBehaviour {
 	public void EnableLeverOnWheel() {
 		// Prevents a second "LeverItem" from being consumed.
 		if (!lever.activeSelf) {
-			if (gameManager.GetDoorState() == 0) {
+			if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
 				PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 				if (activeItem != null) {
 					if (activeItem.gameObject.name.Equals("LeverItem")) {

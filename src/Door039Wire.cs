@@ -15,7 +15,7 @@ public class Door039Wire : MonoBehaviour {
 	/// the next step.
 	/// </summary>
 	public void MakeWire() {
-		if (gameManager.GetDoorState() == 0) {
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
 			PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 			if (activeItem != null) {
 				if (activeItem.gameObject.name.Equals("WirePart")) {
