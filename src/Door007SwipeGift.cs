@@ -110,9 +110,9 @@ public class Door007SwipeGift : tk2dUIBaseItemControl
     private Vector3 CalculateNewPos()
     {
 
-        Vector2 gestureDelta = uiItem.Touch.position;
+        Vector2 touchPosition = uiItem.Touch.position;
         Camera uiCamera = tk2dUIManager.Instance.GetUICameraForControl(this.gameObject);
-        Vector3 retpos = uiCamera.ScreenToWorldPoint(new Vector3(gestureDelta.x, gestureDelta.y, this.transform.position.z - uiCamera.transform.position.z));
+        Vector3 retpos = uiCamera.ScreenToWorldPoint(new Vector3(touchPosition.x, touchPosition.y, this.transform.position.z - uiCamera.transform.position.z));
         retpos.z = this.transform.position.z; // don't change z position
         // The offset keeps the grab point under the finger, so the gift does not jump to the
         // touch.

@@ -13,11 +13,9 @@ public class Door008Button : MonoBehaviour
     /// </summary>
     public void ActivityLamp()
     {
-        bool active = true;
-        foreach (GameObject lampX in lamps)
+        foreach (GameObject lamp in lamps)
         {
-            // (!activeSelf) == true is the same as !activeSelf, so each lamp flips.
-            lampX.SetActive((!lampX.activeSelf) == active);
+            lamp.SetActive(!lamp.activeSelf);
         }
         ActivityButton();
         controller.Tutorial();

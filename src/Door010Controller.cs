@@ -41,16 +41,16 @@ public class Door010Controller : MonoBehaviour {
             // Input.acceleration is in g, so its length at rest is about 1. A shake needs a length
             // of 2 or more; for example, (1.2, 1.2, 1.0) gives sqrt(3.88) ≈ 1.97, which is still
             // below.
-            double shakeThresold = 2;
+            double shakeThreshold = 2;
             Vector3 movement = Input.acceleration;
-            float movementthingX = movement.x;
-            float movementthingY = movement.y;
-            float movementthingZ = movement.z;
-            float movementAmount = Mathf.Sqrt(movementthingX * movementthingX
-                                             + movementthingY * movementthingY
-                                             + movementthingZ * movementthingZ);
+            float movementX = movement.x;
+            float movementY = movement.y;
+            float movementZ = movement.z;
+            float movementAmount = Mathf.Sqrt(movementX * movementX
+                                             + movementY * movementY
+                                             + movementZ * movementZ);
 
-            if (movementAmount >= shakeThresold)
+            if (movementAmount >= shakeThreshold)
             {
                 DropBall();
             }

@@ -8,7 +8,7 @@ public class Door010Weight : tk2dUIBaseItemControl
 
     public tk2dUIManager uiManager;
     bool isBtnActive = false;
-    float befforePositionY;
+    float lastPositionY;
     public GameObject box;
 
 
@@ -49,7 +49,7 @@ public class Door010Weight : tk2dUIBaseItemControl
         newPos.z = this.transform.position.z;
         this.transform.position = newPos;
         // Remembers the last local y so the release clamp keeps the height.
-        befforePositionY = uiItem.transform.localPosition.y;
+        lastPositionY = uiItem.transform.localPosition.y;
 
         // The box collider is on only while the weight's world x is -0.8 or less.
         if (gameObject.transform.position.x <= -0.8f)
@@ -66,9 +66,9 @@ public class Door010Weight : tk2dUIBaseItemControl
     private Vector3 CalculateNewPos()
     {
 
-        Vector2 gestureDelta = uiItem.Touch.position;
+        Vector2 touchPosition = uiItem.Touch.position;
         Camera uiCamera = tk2dUIManager.Instance.GetUICameraForControl(this.gameObject);
-        Vector3 retpos = uiCamera.ScreenToWorldPoint(new Vector3(gestureDelta.x, gestureDelta.y, this.transform.position.z - uiCamera.transform.position.z));
+        Vector3 retpos = uiCamera.ScreenToWorldPoint(new Vector3(touchPosition.x, touchPosition.y, this.transform.position.z - uiCamera.transform.position.z));
         retpos.z = this.transform.position.z; // don't change z position
         retpos += offset;
         return retpos;
@@ -101,11 +101,11 @@ public class Door010Weight : tk2dUIBaseItemControl
         // dragged height.
         if (uiItem.transform.localPosition.x < -2.1f)
         {
-            uiItem.transform.localPosition = new Vector3(-2.1f, befforePositionY, 0);
+            uiItem.transform.localPosition = new Vector3(-2.1f, lastPositionY, 0);
         }
         else if (uiItem.transform.localPosition.x > 2.1f)
         {
-            uiItem.transform.localPosition = new Vector3(2.1f, befforePositionY, 0);
+            uiItem.transform.localPosition = new Vector3(2.1f, lastPositionY, 0);
         }
     }
 }

@@ -28,9 +28,7 @@ public class Door011Task : MonoBehaviour {
             {
                 if (tc.phase == TouchPhase.Moved)
                 {
-                    Vector3 tmpPhoneTouch = tc.position;
-                    Ray ray;
-                    ray = Camera.main.ScreenPointToRay(tmpPhoneTouch);
+                    Ray ray = Camera.main.ScreenPointToRay(tc.position);
                     if (Physics.Raycast(ray, out hitInfo, 190f))
                     {
                         if (hitInfo.collider.GetComponent<Door011Spot>())
@@ -39,9 +37,9 @@ public class Door011Task : MonoBehaviour {
                             {
                                 // The correct spot's collider is turned off, so one drag cannot
                                 // count it twice.
-                                hitInfo.collider.enabled = (false);
+                                hitInfo.collider.enabled = false;
                                 AudioSource.PlayClipAtPoint(gameManager.sndClick, Camera.main.transform.position);
-                                hitInfo.collider.GetComponent<Door011Spot>().isUsed = (true);
+                                hitInfo.collider.GetComponent<Door011Spot>().isUsed = true;
                                 queq++;
                             }
                             else
@@ -76,7 +74,7 @@ public class Door011Task : MonoBehaviour {
                         queq = 0;
                         foreach (GameObject spot in body)
                         {
-                            spot.GetComponent<Door011Spot>().isUsed = (false);
+                            spot.GetComponent<Door011Spot>().isUsed = false;
                             foreach (GameObject body1 in body)
                             {
                                 body1.GetComponent<Collider>().enabled = true;

@@ -5,7 +5,7 @@ public class Door025Candle : MonoBehaviour
     GameManager gameManager;
     public GameObject flame;
 
-    #region MonobBehaviour
+    #region MonoBehaviour
     private void Start()
     {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();

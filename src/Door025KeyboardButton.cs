@@ -6,7 +6,7 @@ public class Door025KeyboardButton : tk2dUIBaseItemControl
     GameManager gameManager;
     public RoomController controller;
 
-    #region MonobBehaviour
+    #region MonoBehaviour
     private void Start()
     {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();

@@ -5,7 +5,7 @@ public class Door025KeyboardEventsHandler : MonoBehaviour
 
     public KeyboardController keyboardController;
     public GameObject projector;
-    #region MonobBehaviour
+    #region MonoBehaviour
     void OnEnable()
     {
         if (keyboardController)

@@ -10,7 +10,7 @@ public class Door025Projector : MonoBehaviour
     public RoomController controller;
 
 
-    #region MonobBehaviour
+    #region MonoBehaviour
     private void Start()
     {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();

@@ -7,7 +7,7 @@ public class Door025Screen : MonoBehaviour
     public GameObject matches;
     public RoomController controller;
 
-    #region MonobBehaviour
+    #region MonoBehaviour
     private void Start()
     {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();

@@ -5,7 +5,7 @@ public class Door026Boot : MonoBehaviour
     GameManager gameManager;
     public RoomController controller;
 
-    #region MonobBehaviour
+    #region MonoBehaviour
     private void Start()
     {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();

@@ -8,7 +8,7 @@ public class Door026Crow : MonoBehaviour
     public GameObject key;
     bool isPlaying;
 
-    #region MonobBehaviour
+    #region MonoBehaviour
     private void Start()
     {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();

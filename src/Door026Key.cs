@@ -11,7 +11,7 @@ public class Door026Key : MonoBehaviour
 
     private float timeToShake = 1.5f;
 
-    #region MonobBehaviour
+    #region MonoBehaviour
     void Start()
     {
         currentAcceleration = Input.acceleration;

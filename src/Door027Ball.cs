@@ -7,7 +7,7 @@ public class Door027Ball : MonoBehaviour
     public GameObject gost;
     public RoomController controller;
 
-    #region MonobBehaviour
+    #region MonoBehaviour
     private void Start()
     {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();

@@ -5,7 +5,7 @@ public class Door027Bear : MonoBehaviour
     public GameObject bear;
     GameManager gameManager;
 
-    #region MonobBehaviour
+    #region MonoBehaviour
     private void Start()
     {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
@@ -35,7 +35,7 @@ public class Door027Bear : MonoBehaviour
     }
     #endregion
 
-    #region MonobBehavioer
+    #region MonoBehaviour
     /// <summary>
     /// Once bear's Y scale is below 1, its rotation is reset and checking stops for good.
     /// </summary>

@@ -10,7 +10,7 @@ public class Door027Chair : tk2dUIBaseItemControl
 
     Vector3 offset = Vector3.zero;
 
-    #region MonobBehaviour
+    #region MonoBehaviour
     private void Start()
     {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();

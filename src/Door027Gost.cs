@@ -7,7 +7,7 @@ public class Door027Gost : MonoBehaviour
     GameManager gameManager;
     public RoomController controller;
 
-    #region MonobBehaviour
+    #region MonoBehaviour
     /// <summary>
     /// Starts the pulse and enables the bearHead and chair colliders, so those steps open only once
     /// this object is active.

@@ -4,7 +4,7 @@ public class Door028Controller : MonoBehaviour
 {
     GameManager gameManager;
     public RoomController controller;
-    #region MonobBehaviour
+    #region MonoBehaviour
     private void Start()
     {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();

@@ -13,7 +13,7 @@ public class Door029Dinamometr : MonoBehaviour
     /// timer starts at 1, so a long press needs about 1.5 s held to reach 2.5.
     /// </summary>
     private float timer = 1f;
-    #region MonobBehaviour
+    #region MonoBehaviour
     private void Start()
     {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();

@@ -5,7 +5,7 @@ public class Door034Hand : MonoBehaviour {
     public GameObject[] items;
     public RoomController controller;
 
-    private float i;
+    private float tiltTime;
     private GameManager gameManager;
     private bool isBusy;
     public Animator actionHint;
@@ -33,15 +33,15 @@ public class Door034Hand : MonoBehaviour {
             {                
                 actionHint.SetInteger("ActionHint", 0);
             }
-            // Tilt with acceleration.y of at least 0.7 must be held; i counts seconds held and
+            // Tilt with acceleration.y of at least 0.7 must be held; tiltTime counts seconds held and
             // resets whenever the tilt drops. At 60 fps that is about 61 frames.
             if (Input.acceleration.y >= 0.7f)
             {
-                i = i + 1f * Time.deltaTime;
+                tiltTime += Time.deltaTime;
                 controller.tutorialAnimator.SetInteger("State", 0);
                 // The script is disabled only when the tween completes. isBusy stops the tween
                 // from restarting every frame until then.
-                if (i > 1 && !isBusy)
+                if (tiltTime > 1 && !isBusy)
                 {
                     isBusy = true;
 
@@ -51,9 +51,9 @@ public class Door034Hand : MonoBehaviour {
                         controller.tutorialAnimator.SetInteger("State", 2);
                         actionHint.SetInteger("ActionHint", 0);
                         // All item colliders become clickable once the hand is down.
-                        foreach (GameObject gameObject in items)
+                        foreach (GameObject item in items)
                         {
-                            gameObject.GetComponent<Collider>().enabled = true;
+                            item.GetComponent<Collider>().enabled = true;
                         }
                         this.enabled = false;
                     });
@@ -61,7 +61,7 @@ public class Door034Hand : MonoBehaviour {
             }
             else if (Input.acceleration.y < 0.7f)
             {
-                i = 0;
+                tiltTime = 0;
                 controller.tutorialAnimator.SetInteger("State", 1);
             }
         }          

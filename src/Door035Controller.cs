@@ -16,8 +16,8 @@ public class Door035Controller : MonoBehaviour {
 				controller.tutorialAnimator.SetInteger("State", 3);
 				if (symbols[2].GetComponent<tk2dSprite>().spriteId == 0) {
 					controller.tutorialAnimator.SetInteger("State", 0);
-					foreach (GameObject i in symbols) {
-						i.GetComponent<Collider>().enabled = false;
+					foreach (GameObject symbol in symbols) {
+						symbol.GetComponent<Collider>().enabled = false;
 					}
 					controller.OpenDoor();
 					// Only raises the saved furthest room and never lowers it.

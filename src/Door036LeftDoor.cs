@@ -39,11 +39,11 @@ public class Door036LeftDoor : tk2dUIBaseItemControl {
 	}
 	
 	void UpdateBtnPosition() {
-		Vector3 newPostion = CalculateNewPos();
+		Vector3 newPosition = CalculateNewPos();
 		// Only x follows the finger.
-		newPostion.y = transform.position.y;
-		newPostion.z = transform.position.z;
-		transform.position = newPostion;
+		newPosition.y = transform.position.y;
+		newPosition.z = transform.position.z;
+		transform.position = newPosition;
 		// Cannot go right of local -0.7, where the button slide leaves it.
 		if (uiItem.transform.localPosition.x > -0.7f) {
 			uiItem.transform.localPosition = new Vector3(-0.7f, 0.15f, 0);

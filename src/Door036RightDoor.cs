@@ -40,10 +40,10 @@ public class Door036RightDoor : tk2dUIBaseItemControl {
 	}
 	
 	void UpdateBtnPosition() {
-		Vector3 newPostion = CalculateNewPos();
-		newPostion.y = transform.position.y;
-		newPostion.z = transform.position.z;
-		transform.position = newPostion;
+		Vector3 newPosition = CalculateNewPos();
+		newPosition.y = transform.position.y;
+		newPosition.z = transform.position.z;
+		transform.position = newPosition;
 		// Cannot go left of local 0.65, where the button slide leaves it.
 		if (uiItem.transform.localPosition.x < 0.65f) {
 			uiItem.transform.localPosition = new Vector3(0.65f, 0.15f, 0);

@@ -36,10 +36,10 @@ public class Door039DrugBox : tk2dUIBaseItemControl  {
 	}
 	
 	void UpdateBtnPosition() {
-		Vector3 newPostion = CalculateNewPos();
-		newPostion.y = transform.position.y;
-		newPostion.z = transform.position.z;
-		transform.position = newPostion;
+		Vector3 newPosition = CalculateNewPos();
+		newPosition.y = transform.position.y;
+		newPosition.z = transform.position.z;
+		transform.position = newPosition;
 		// Cannot go left of local -1.0. The y is pinned to -2.2 when clamped.
 		if (uiItem.transform.localPosition.x < -1.0f) {
 			uiItem.transform.localPosition = new Vector3(-1.0f, -2.2f, 0);
