@@ -29,7 +29,7 @@ public class Door040Tap : MonoBehaviour {
 	}
 
 	public void LockTip() {
-		if (gameManager.GetDoorState() == 0) {
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
 			PickedItem activeItem = gameManager.GetInventoryController ().GetActiveItem ();
 			
 			// Using the rag consumes it, fills the water and floats the duck and plug to new

@@ -12,7 +12,7 @@ public class Door041OpenThisDoor : MonoBehaviour {
 	public void OpenThisDoor() {
 		// Acts only while the door state is 0 and the active inventory item is named exactly
 		// "Key".
-		if (gameManager.GetDoorState() == 0) {
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
 			PickedItem activeItem = gameManager.GetInventoryController ().GetActiveItem ();
 			
 			if (activeItem != null && activeItem.gameObject.name.Equals ("Key")) {

@@ -11,7 +11,7 @@ public class Door041Pick : MonoBehaviour {
 	}
 
 	public void ClickOnPick() {
-		if (gameManager.GetDoorState() == 0) {
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
 			PickedItem activeItem = gameManager.GetInventoryController ().GetActiveItem ();
 			
 			// Attaching "PickHead" swaps this object for the full pick. Deactivating this object

@@ -17,7 +17,7 @@ public class Door041Rock : MonoBehaviour
 	}
 
 	public void ClickOnRocks() {
-		if (gameManager.GetDoorState() == 0) {
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
 			PickedItem activeItem = gameManager.GetInventoryController ().GetActiveItem ();
 			
 			if (activeItem != null && activeItem.gameObject.name.Equals ("Pick")) {

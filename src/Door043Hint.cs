@@ -23,7 +23,7 @@ public class Door043Hint : MonoBehaviour
 
 	public void PlayAnimation() {
 		// The hint plays only before any swipe has been entered.
-		if (gameManager.GetDoorState() == 0 && currentValue == string.Empty) {
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed && currentValue == string.Empty) {
 			animator.enabled = true;
 			animator.Play("Hint1");
 		}

@@ -12,7 +12,7 @@ public class Door044HalfScroll : MonoBehaviour
 	}
 	
 	public void ShowHalfScroll() {
-		if (gameManager.GetDoorState() == 0) {
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
 			PickedItem activeItem = gameManager.GetInventoryController ().GetActiveItem ();
 			
 			// Using the "Scroll" item consumes it, shows this half scroll and activates the swipe

@@ -36,7 +36,7 @@ public class Door045Controller : MonoBehaviour {
 	public void ValidValueEntered()
 	{
 		// Acts only while the door state is 0.
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
 		{
 			keyboard.GetComponent<Collider>().enabled = false;
 			controller.tutorialAnimator.SetInteger("State", 0);

@@ -17,7 +17,7 @@ public class Door045KeyboardButton : MonoBehaviour {
 	/// </summary>
 	public void Clicked()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
 		{
 			if (barInOn)
 			{

@@ -27,7 +27,7 @@ public class Door045Oven : MonoBehaviour {
 	/// </summary>
 	public void Oven()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			// These are separate ifs, but the names differ, so at most one branch runs per call.

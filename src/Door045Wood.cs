@@ -25,7 +25,7 @@ public class Door045Wood : MonoBehaviour {
 	/// </summary>
 	public void ClickWoodWrapper()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			if(item != null && item.gameObject.name.Equals("FullWoodItem"))

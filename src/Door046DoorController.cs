@@ -17,7 +17,7 @@ public class Door046DoorController : MonoBehaviour {
 	public void AddedFragment()
 	{
 		  
-		if (gameManager.GetDoorState() == 0) 
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) 
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			// This is an else-if chain, so one item is handled per call.

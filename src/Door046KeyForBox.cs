@@ -25,7 +25,7 @@ public class Door046KeyForBox : MonoBehaviour {
 	}
 
 	public void OpenBox(){
-		if (gameManager.GetDoorState() == 0) 
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) 
 		{
 
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();

@@ -15,7 +15,7 @@ public class Door047Gun : MonoBehaviour {
 	public void ClickGun()
 	{
 
-		if (gameManager.GetDoorState() == 0) 
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) 
 		{
 
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();

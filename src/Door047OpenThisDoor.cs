@@ -11,7 +11,7 @@ public class Door047OpenThisDoor : MonoBehaviour {
 	public void OpenThisDoor()
 	{
 		
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
 		{
 		PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 		// The Key item is consumed and the door opens.

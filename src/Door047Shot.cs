@@ -18,7 +18,7 @@ public class Door047Shot : MonoBehaviour {
 	/// </summary>
 	public void Shot()
 	{
-		if (gameManager.GetDoorState() == 0) 
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) 
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			if(item != null && item.gameObject.name.Equals("Gun"))

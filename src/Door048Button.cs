@@ -13,7 +13,7 @@ public class Door048Button : MonoBehaviour {
 	public void PressButton()
 	{
 		
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			// The Key only switches the sprite. The door opens on a later tap, once spriteId is 3.

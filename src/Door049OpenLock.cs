@@ -29,7 +29,7 @@ public class Door049OpenLock : MonoBehaviour
     public void OnDownButton()
     {
         // Если состояние кнопки - состояние задачи (0 - доступно, 1 - нельзя)...
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             // ...получаем доступ к предмету из инвенторя (чтобы проверить его имя)...
             PickedItem selItem = gameManager.GetInventoryController().GetActiveItem();
@@ -54,7 +54,7 @@ public class Door049OpenLock : MonoBehaviour
     public void BlowHammer()
     {
         // Если состояние кнопки - состояние задачи (0 - доступно, 1 - нельзя)...
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             // ...получаем доступ к предмету из инвенторя (чтобы проверить его имя)...
             PickedItem selItem = gameManager.GetInventoryController().GetActiveItem();
@@ -102,7 +102,7 @@ public class Door049OpenLock : MonoBehaviour
     void Update()
     {
         // While room 49 reports door state 2, this hides the first door on every frame.
-        if (gameManager.GetActiveRoomId() == 49 && gameManager.GetDoorState() == 2)
+        if (gameManager.GetActiveRoomId() == 49 && gameManager.GetDoorState() == GameManager.DoorState.Open)
         {
             firstDoor.SetActive(false);
         }

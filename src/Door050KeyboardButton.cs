@@ -40,7 +40,7 @@ public class Door050KeyboardButton : tk2dUIBaseItemControl
     public void Clicked()
     {
         //Если состояние кнопки - состояние задачи (0 - доступно, 1 - нельзя)...
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             //...запускаем анимиру, воспроизводим звук и запускаем клавиатуру
             controller.tutorialAnimator.SetInteger("State", 0);

@@ -23,7 +23,7 @@ public class Door052Candle : MonoBehaviour
     public void MakeFire()
     {
         //Если состояние кнопки - состояние задачи (0 - доступно, 1 - нельзя)...
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             //...получаем доступ к предмету из инвенторя (чтобы проверить его имя)...
             PickedItem selItem = gameManager.GetInventoryController().GetActiveItem();

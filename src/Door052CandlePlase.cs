@@ -22,7 +22,7 @@ public class Door052CandlePlase : MonoBehaviour
     public void PutCandle()
     {
         //Если состояние кнопки - состояние задачи (0 - доступно, 1 - нельзя)...
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
 
             // ...получаем доступ к предмету из инвенторя (чтобы проверить его имя)...

@@ -29,7 +29,7 @@ public class Door052SlideRag : MonoBehaviour
     public void OnDownButton()
     {
         //Если состояние кнопки - состояние задачи (0 - доступно, 1 - нельзя)...
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             //...получаем доступ к предмету из инвенторя (чтобы проверить его имя)...
             PickedItem selItem = gameManager.GetInventoryController().GetActiveItem();

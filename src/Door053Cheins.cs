@@ -21,7 +21,7 @@ public class Door053Cheins : MonoBehaviour
     public void HitCheins()
     {
         //Если состояние кнопки - состояние задачи (0 - доступно, 1 - нельзя)...
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             //...получаем доступ к предмету из инвенторя (чтобы проверить его имя)...
             PickedItem selItem = gameManager.GetInventoryController().GetActiveItem();

@@ -21,7 +21,7 @@ public class Door053Squirell : MonoBehaviour
     public void Squirell()
     {
         //Если состояние кнопки - состояние задачи (0 - доступно, 1 - нельзя)...
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             //...получаем доступ к предмету из инвенторя (чтобы проверить его имя)...
             PickedItem selItem = gameManager.GetInventoryController().GetActiveItem();

@@ -20,7 +20,7 @@ public class Door054Lamp : MonoBehaviour
     public void ShowGin()
     {
         // Works only while door state is 0; other states ignore the tap.
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 

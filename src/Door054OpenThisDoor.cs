@@ -13,7 +13,7 @@ public class Door054OpenThisDoor : MonoBehaviour
 
     public void OpenThisDoor()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 

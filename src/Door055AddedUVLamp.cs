@@ -16,7 +16,7 @@ public class Door055AddedUVLamp : MonoBehaviour
 
     public void AddedUVLamp()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 

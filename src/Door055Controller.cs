@@ -44,7 +44,7 @@ public class Door055Controller : MonoBehaviour
     /// </summary>
     public void ValidValueEntered()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             // Keyboard collider is turned off before the pad is toggled away, so it cannot be
             // reopened after the door opens.

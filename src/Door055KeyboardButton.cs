@@ -18,7 +18,7 @@ public class Door055KeyboardButton : MonoBehaviour {
     /// </summary>
     public void Clicked()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Camera.main.transform.position);
             controller.tutorialAnimator.SetInteger("State", 0);

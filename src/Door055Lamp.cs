@@ -15,7 +15,7 @@ public class Door055Lamp : MonoBehaviour {
 
     public void DeleteLamp()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 

@@ -41,7 +41,7 @@ public class Door056Controller : MonoBehaviour {
 
     public void ValidValueEntered()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             // Keyboard collider is turned off first so the keypad cannot be reopened after the
             // door opens.

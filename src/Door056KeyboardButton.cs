@@ -19,7 +19,7 @@ public class Door056KeyboardButton : MonoBehaviour
     /// </summary>
     public void Clicked()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Camera.main.transform.position);
             keyboardController.ToggleKeyboard();

@@ -17,7 +17,7 @@ public class Door057Hoock : MonoBehaviour {
 	}
 
 	public void MakeHoock() {
-		if (gameManager.GetDoorState() != 0) {
+		if (gameManager.GetDoorState() != GameManager.DoorState.Closed) {
 			return;
 		}
 

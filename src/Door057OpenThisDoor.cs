@@ -9,7 +9,7 @@ public class Door057OpenThisDoor : MonoBehaviour {
 	}
 
 	public void OpenThisDoor() {
-		if (gameManager.GetDoorState() != 0) {
+		if (gameManager.GetDoorState() != GameManager.DoorState.Closed) {
 			return;
 		}
 

@@ -14,7 +14,7 @@ public class Door059Button : MonoBehaviour {
 	/// 6. Otherwise the buzz sound plays.
 	/// </summary>
 	public void BrokenGlass() {
-		if (gameManager.GetDoorState() != 0) {
+		if (gameManager.GetDoorState() != GameManager.DoorState.Closed) {
 			return;
 		}
 		

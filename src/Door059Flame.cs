@@ -15,7 +15,7 @@ public class Door059Flame : MonoBehaviour {
 	/// flames are out.
 	/// </summary>
 	public void ExtinguisherFlame() {
-		if (gameManager.GetDoorState() != 0) {
+		if (gameManager.GetDoorState() != GameManager.DoorState.Closed) {
 			return;
 		}
 		
