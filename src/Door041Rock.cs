@@ -9,7 +9,7 @@ public class Door041Rock : MonoBehaviour
 	/// <summary>
 	/// Hit counter: 1 before the first rock is cleared, 2 afterwards.
 	/// </summary>
-	private int i = 1;
+	private int hit = 1;
 
 	// Use this for initialization
 	void Start () {
@@ -22,12 +22,12 @@ public class Door041Rock : MonoBehaviour
 			
 			if (activeItem != null && activeItem.gameObject.name.Equals ("Pick")) {
 				AudioSource.PlayClipAtPoint(gameManager.sndTouch2, Camera.main.transform.position);
-				switch(i) {
+				switch(hit) {
 				case 1:
 					LeanTween.alpha(rock1, 0f, 0.5f).setOnComplete( delegate {
 						rock1.SetActive(false);
 					});
-					i += 1;
+					hit += 1;
 					break;
 				case 2:
 					// The pick is consumed only on the second hit. The first hit leaves it in the

@@ -15,7 +15,7 @@ public class Door041ShakePhone : MonoBehaviour
 	private void DropCart() {
 		AudioSource.PlayClipAtPoint (gameManager.sndTick, Camera.main.transform.position);
 		gameObject.GetComponent<tk2dSprite>().SetSprite("LyingCart");
-		gameObject.transform.localPosition = (Vector2)new Vector2 (0.7f, -2.3f);
+		gameObject.transform.localPosition = new Vector2 (0.7f, -2.3f);
 		plank.GetComponent<Collider>().enabled = true;
 		plankHead.SetActive (true);
 		controller.tutorialAnimator.SetInteger ("State", 2);

@@ -38,7 +38,7 @@ public class Door043Hint : MonoBehaviour
 	void Update () {
 		if (gameManager.GetActiveRoomId () == 43) {
 			// Door state 2 hides this object and stops input handling.
-			if (gameManager.GetDoorState () == 2) {
+			if (gameManager.GetDoorState () == GameManager.DoorState.Open) {
 				gameObject.SetActive(false);
 				animator.enabled = false;
 				enabled = false;

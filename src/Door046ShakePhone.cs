@@ -39,11 +39,11 @@ public class Door046ShakePhone : MonoBehaviour {
 					// Input.acceleration is in g, so a phone at rest reads about 1. A shake must
 					// reach twice that.
 					double shakeThreshold = 2;
-					Vector3 accelerator = Input.acceleration;
+					Vector3 acceleration = Input.acceleration;
 					
-					float x = accelerator.x;
-					float y = accelerator.y;
-					float z = accelerator.z;
+					float x = acceleration.x;
+					float y = acceleration.y;
+					float z = acceleration.z;
 					float magnitude = Mathf.Sqrt(x * x + y * y + z * z);
 					if (magnitude >= shakeThreshold)
 					{

@@ -14,7 +14,7 @@ public class Door047ShakePhone : MonoBehaviour {
 		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 	}
 	
-	void DropVace()
+	void DropVase()
 	{
 		// isUse makes the drop run once, though Update keeps seeing the shake every frame.
 		if (!isUse)
@@ -44,15 +44,15 @@ public class Door047ShakePhone : MonoBehaviour {
 			// Input.acceleration is in g, so a phone at rest reads about 1. A shake must reach
 			// twice that.
 			double shakeThreshold = 2;
-			Vector3 accelerator = Input.acceleration;
+			Vector3 acceleration = Input.acceleration;
 			
-			float x = accelerator.x;
-			float y = accelerator.y;
-			float z = accelerator.z;
+			float x = acceleration.x;
+			float y = acceleration.y;
+			float z = acceleration.z;
 			float magnitude = Mathf.Sqrt(x * x + y * y + z * z);
 			if (magnitude >= shakeThreshold)
 			{
-				DropVace();
+				DropVase();
 			}
 		}
 		

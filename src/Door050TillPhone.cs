@@ -21,11 +21,9 @@ public class Door050TillPhone : MonoBehaviour {
 		currentAcceleration = Input.acceleration;
                 
     	//При запуске сцены...
-    	{
         	//При старте любой сцены, мы должны получить доступ
         	//к главному менеджеру игры (Тэг "GameManager")
         	gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
-    	}	
 
     	}
     	void Update () 

@@ -123,7 +123,7 @@ public class Door053Fox : tk2dUIBaseItemControl
 
         // since the mouse/touch position is slightly offset, capture the initial offset
         // and apply it when we set the new position
-        offset = new Vector3(0, 0, 0);
+        offset = Vector3.zero;
         // offset was just zeroed, so this returns the bare touch point.
         Vector3 touchPos = CalculateNewPos();
 

@@ -19,7 +19,7 @@ public class Door057ChainWrapper : tk2dUIBaseItemControl {
 	private float rotate;
 
 	void Start() {
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent("GameManager") as GameManager;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 	}
 
 	void OnEnable() {

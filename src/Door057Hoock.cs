@@ -13,7 +13,7 @@ public class Door057Hoock : MonoBehaviour {
 	private bool isActive;
 
 	void Start() {
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent("GameManager") as GameManager;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 	}
 
 	public void MakeHoock() {

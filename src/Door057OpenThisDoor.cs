@@ -5,7 +5,7 @@ public class Door057OpenThisDoor : MonoBehaviour {
 	public RoomController controller;
 
 	void Start() {
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent("GameManager") as GameManager;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 	}
 
 	public void OpenThisDoor() {

@@ -11,7 +11,7 @@ public class Door058Controller : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		currentValue = string.Empty;
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent("GameManager") as GameManager;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 	}
 
 	/// <summary>

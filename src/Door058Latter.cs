@@ -4,7 +4,6 @@ using UnityEngine;
 /// One letter card. Its value is its sprite id as text.
 /// </summary>
 public class Door058Latter : MonoBehaviour {
-	private float i;
 	private int sId;
 	public GameObject shirt;
 	public GameObject back;
@@ -16,15 +15,13 @@ public class Door058Latter : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent("GameManager") as GameManager;
-		letterController = GameObject.FindGameObjectWithTag ("Room").GetComponent ("Door058Controller") as Door058Controller;
-		letterListController = GameObject.Find ("Board").GetComponent ("Door058LetterList") as Door058LetterList;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
+		letterController = GameObject.FindGameObjectWithTag ("Room").GetComponent<Door058Controller>();
+		letterListController = GameObject.Find ("Board").GetComponent<Door058LetterList>();
 	}
 
 	public void ChangeLatter () {
-		// The int overload of Random.Range returns 0 to 22, so Ceil leaves the value unchanged.
-		i = Mathf.Ceil (Random.Range (0, 23));
-		sId = (int)i;
+		sId = Random.Range (0, 23);
 		this.gameObject.GetComponent<tk2dSprite> ().SetSprite (sId);
 	}
 

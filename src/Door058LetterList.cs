@@ -8,14 +8,13 @@ public class Door058LetterList : MonoBehaviour {
 	public GameObject[] latters;
 	private bool isHide;
 	private bool isSoundUsed;
-	private float i1, i2, i3, i4;
 	public int sId1, sId2, sId3, sId4;
 	public bool isBtnActive = true;
 	private GameManager gameManager;
 
 	// Use this for initialization
 	void Start () {
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent("GameManager") as GameManager;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 		ChangePos ();
 	}
 
@@ -26,14 +25,10 @@ public class Door058LetterList : MonoBehaviour {
 		}
 
 		// These are indices into latters, 0 to 22, so the array needs at least 23 cards.
-		i1 = Mathf.Ceil (Random.Range (0, 23));
-		sId1 = (int)i1;
-		i2 = Mathf.Ceil (Random.Range (0, 23));
-		sId2 = (int)i2;
-		i3 = Mathf.Ceil (Random.Range (0, 23));
-		sId3 = (int)i3;
-		i4 = Mathf.Ceil (Random.Range (0, 23));
-		sId4 = (int)i4;
+		sId1 = Random.Range (0, 23);
+		sId2 = Random.Range (0, 23);
+		sId3 = Random.Range (0, 23);
+		sId4 = Random.Range (0, 23);
 
 		CheckPos ();
 	}
@@ -41,20 +36,16 @@ public class Door058LetterList : MonoBehaviour {
 	public void CheckPos() {
 		// Each index that equals another is drawn again until it differs, in order one to four.
 		while (sId1 == sId2 || sId1 == sId3 || sId1 == sId4) {
-			i1 = Mathf.Ceil (Random.Range (0, 23));
-			sId1 = (int)i1;
+			sId1 = Random.Range (0, 23);
 		}
 		while (sId2 == sId1 || sId2 == sId3 || sId2 == sId4) {
-			i2 = Mathf.Ceil (Random.Range (0, 23));
-			sId2 = (int)i2;
+			sId2 = Random.Range (0, 23);
 		}
 		while (sId3 == sId1 || sId3 == sId2 || sId3 == sId4) {
-			i3 = Mathf.Ceil (Random.Range (0, 23));
-			sId3 = (int)i3;
+			sId3 = Random.Range (0, 23);
 		}
 		while (sId4 == sId1 || sId4 == sId2 || sId4 == sId3) {
-			i4 = Mathf.Ceil (Random.Range (0, 23));
-			sId4 = (int)i4;
+			sId4 = Random.Range (0, 23);
 		}
 
 		Latter ();

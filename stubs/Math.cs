@@ -115,7 +115,6 @@ namespace UnityEngine
     public struct Mathf
     {
         public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-        public static float Ceil(float f) { return (float)Math.Ceiling(f); }
         public static float Abs(float f) { return Math.Abs(f); }
     }
 
