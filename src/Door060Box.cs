@@ -8,7 +8,7 @@ public class Door060Box : MonoBehaviour {
 	public RoomController controller;
 
 	void Start () {
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent("GameManager") as GameManager;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 	}
 
 	/// <summary>

@@ -7,11 +7,11 @@ public class Door060Lock : MonoBehaviour {
 	public GameObject lamp;
 
 	void Start() {
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent("GameManager") as GameManager;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 	}
 
 	public void OpenThisDoor() {
-		if (gameManager.GetDoorState() != 0) {
+		if (gameManager.GetDoorState() != GameManager.DoorState.Closed) {
 			return;
 		}
 

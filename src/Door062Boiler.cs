@@ -24,7 +24,7 @@ public class Door062Boiler : MonoBehaviour
     public void ClickOnBoiler()
     {
         // Door state 0 is the only state that takes input. Any other value ignores clicks.
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
             if (activeItem != null)

@@ -22,7 +22,7 @@ public class Door062Mix : MonoBehaviour
 
     public void OnDownButton()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

@@ -13,7 +13,7 @@ public class Door062OpenThisDoor : MonoBehaviour
     public void OpenThisDoor()
     {
         // Only the Key opens this door. Progress is saved right after the door opens.
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

@@ -18,7 +18,7 @@ public class Door063Balalaika : MonoBehaviour
     /// </summary>
     public void MakeBalalaika()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

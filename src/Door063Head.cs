@@ -20,7 +20,7 @@ public class Door063Head : MonoBehaviour
     /// </summary>
     public void MakeHat()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

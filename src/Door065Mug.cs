@@ -21,7 +21,7 @@ public class Door065Mug : MonoBehaviour
 	/// </summary>
 	public void ClickMug()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

@@ -15,7 +15,7 @@ public class Door065OpenThisDoor : MonoBehaviour
     /// </summary>
     public void OpenThisDoor()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

@@ -14,7 +14,7 @@ public class Door065Valve : MonoBehaviour {
     /// finishes the valve and switches this component off. Acts only while door state is 0.
     /// </summary>
     public void ClickValve() {
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
             PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
             if (activeItem != null && activeItem.gameObject.name.Equals("ValveItem")) {
                 controller.tutorialAnimator.SetInteger("State", 4);

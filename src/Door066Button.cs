@@ -67,7 +67,7 @@ public class Door066Button : MonoBehaviour {
     }
 
     public void ExtractItem() {
-        if (gameManager.GetDoorState() == 2) {
+        if (gameManager.GetDoorState() == GameManager.DoorState.Open) {
             if (loupe != null) {
                 loupe.GetComponent<Collider>().enabled = false;
             }

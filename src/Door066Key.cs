@@ -15,7 +15,7 @@ public class Door066Key : MonoBehaviour {
     /// Zooms in only with the Loupe active and door state 0.
     /// </summary>
     public void ClickOnKey() {
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
        
             PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
             if (activeItem != null && activeItem.gameObject.name.Equals("Loupe")) {

@@ -26,7 +26,7 @@ public class Door067CannonFire : MonoBehaviour
 	{
 
 		// Only once the cannon is aimed: aiming enables this component.
-		if (enabled && gameManager.GetDoorState () == 0) {
+		if (enabled && gameManager.GetDoorState () == GameManager.DoorState.Closed) {
 
 			var item = gameManager.GetInventoryController ().GetActiveItem ();
 			if (item != null && item.gameObject.name.Equals ("Ball")) {

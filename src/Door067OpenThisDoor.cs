@@ -18,7 +18,7 @@ public class Door067OpenThisDoor : MonoBehaviour
 	/// </summary>
 	public void OpenThisDoor()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
 		{
 			var item = gameManager.GetInventoryController().GetActiveItem();
 			if (item != null && item.gameObject.name.Equals("Key"))

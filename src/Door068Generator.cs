@@ -23,7 +23,7 @@ public class Door068Generator : MonoBehaviour
 	/// </summary>
 	public void ClickOnGenerator()
 	{
-		if (gameManager.GetDoorState () == 0)
+		if (gameManager.GetDoorState () == GameManager.DoorState.Closed)
 		{
 
 			var item = gameManager.GetInventoryController ().GetActiveItem ();

@@ -38,7 +38,7 @@ public class Door069KeyboardButton : tk2dUIBaseItemControl
 	/// </summary>
 	public void Clicked() 
 	{			
-		if (gameManager.GetDoorState() == 0) {
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
 			if (!isActive) {
 				isActive = true;
 				AudioSource.PlayClipAtPoint (gameManager.sndBeep2, Camera.main.transform.position);

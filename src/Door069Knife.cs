@@ -21,7 +21,7 @@ public class Door069Knife : MonoBehaviour
 	/// </summary>
 	public void ClickGlass()
 	{
-		if (gameManager.GetDoorState () == 0) 
+		if (gameManager.GetDoorState () == GameManager.DoorState.Closed) 
 		{
 			var item = gameManager.GetInventoryController ().GetActiveItem ();
 			if (item != null && item.gameObject.name.Equals ("Bandage")) {

@@ -32,7 +32,7 @@ public class Door071Controller : MonoBehaviour
 	/// </summary>
 	public void OpenThisDoor()
 	{
-		if (gameManager.GetDoorState () == 0) {
+		if (gameManager.GetDoorState () == GameManager.DoorState.Closed) {
 
 			var item = gameManager.GetInventoryController ().GetActiveItem ();
 			if (item != null && item.gameObject.name.Equals ("Key")) {

@@ -17,7 +17,7 @@ public class Door071Knife : MonoBehaviour
 
 	public void CutRopes()
 	{
-		if (gameManager.GetDoorState () == 0) {
+		if (gameManager.GetDoorState () == GameManager.DoorState.Closed) {
 
 			var item = gameManager.GetInventoryController ().GetActiveItem ();
 			if (item != null && item.gameObject.name.Equals ("Knife")) {

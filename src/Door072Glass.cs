@@ -20,7 +20,7 @@ public class Door072Glass : MonoBehaviour
 	/// </summary>
 	public void ClickGlass()
 	{
-		if (gameManager.GetDoorState()==0) 
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) 
 		{
 
 			var item = gameManager.GetInventoryController().GetActiveItem();

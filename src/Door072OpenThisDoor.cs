@@ -16,7 +16,7 @@ public class Door072OpenThisDoor : MonoBehaviour
 	{
 		// Needs the Key as the active item and door state 0. The key is consumed before the door
 		// opens.
-		if (gameManager.GetDoorState () == 0) {
+		if (gameManager.GetDoorState () == GameManager.DoorState.Closed) {
 
 			var item = gameManager.GetInventoryController ().GetActiveItem ();
 			if (item != null && item.gameObject.name.Equals ("Key")) {

@@ -25,7 +25,7 @@ public class Door073Bonfire : MonoBehaviour {
     /// </summary>
     public void MakeBonfire()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
 

@@ -20,7 +20,7 @@ public class Door073MakeFire : MonoBehaviour {
     /// </summary>
     public void OnDownButton()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             if (bonfireController.isActive)
             {

@@ -14,7 +14,7 @@ public class Door073OpenThisDoor : MonoBehaviour {
 
     public void OpenThisDoor()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             controller.tutorialAnimator.SetInteger("State", 0);
             controller.OpenDoor();

@@ -11,7 +11,7 @@ public class Door073Torch : MonoBehaviour {
     }
 
 	public void ClickTorch() {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
 

@@ -17,7 +17,7 @@ public class Door074Button : MonoBehaviour {
 	/// </summary>
 	public void ClickButton() {
 
-		if (gameManager.GetDoorState() == 0) {
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
 
 			PickedItem pickedItem = gameManager.GetInventoryController ().GetActiveItem ();
 

@@ -35,7 +35,7 @@ public class Door075KeyboardButton : tk2dUIBaseItemControl
 	public void Clicked()
 	{
         // Clicks do nothing once the door state is not 0.
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Camera.main.transform.position);
             keyboardController.ToggleKeyboard(); // при нажатии запускаем или останавливаем клавиатуру

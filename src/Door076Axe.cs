@@ -15,7 +15,7 @@ public class Door076Axe : MonoBehaviour {
 	/// the hole shown and the key revealed.
 	/// </summary>
 	public void HitHole () {
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
             PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
             if ((activeItem != null) && activeItem.gameObject.name.Equals("Axe")) {
                 gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);

@@ -10,7 +10,7 @@ public class Door076OpenThisDoor : MonoBehaviour {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
     }
     public void OpenThisDoor () {
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
             PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
             if ((activeItem != null) && activeItem.gameObject.name.Equals("Key")) {
                 gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);

@@ -25,7 +25,7 @@ public class Door077KeyboardButton : tk2dUIBaseItemControl {
 	}
 	public void Clicked() {
 		// The keypad opens only while the door state is 0.
-		if (gameManager.GetDoorState() == 0) {
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
 			AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Camera.main.transform.position);
 			keyboardController.ToggleKeyboard();
 		}

@@ -14,7 +14,7 @@ public class Door078OpenThisDoor : MonoBehaviour
 	public void OpenThisDoor ()
 	{
 		// Only acts when the door state is 0, so taps are ignored once the state changes.
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
 		{
 			GetComponent<Collider>().enabled = false;
 

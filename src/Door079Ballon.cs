@@ -24,7 +24,7 @@ public class Door079Ballon : MonoBehaviour
 	/// </summary>
 	public void InflatingBall()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
 		{
 			PickedItem itemActive = gameManager.GetInventoryController().GetActiveItem();
 

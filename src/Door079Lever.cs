@@ -14,7 +14,7 @@ public class Door079Lever : MonoBehaviour
 
 	public void OpenThisDoor()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
 		{
 			GetComponent<Collider>().enabled = false;
 

@@ -88,11 +88,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public Component GetComponent(string type)
-        {
-            return components.FirstOrDefault(c => c.GetType().Name == type && !c.destroyed);
-        }
-
         public void SetActive(bool value)
         {
             if (active == value || destroyed) return;
