@@ -38,7 +38,7 @@ public class Door063ShakePhone : MonoBehaviour
         // Only reacts while room 63 is the active room, so shakes in other rooms are ignored.
         if (gameManager.GetActiveRoomId() == 63)
         {
-            double shakeSensivity = 2;
+            double shakeSensitivity = 2;
 
             Vector3 acceleration = Input.acceleration;
 
@@ -47,9 +47,9 @@ public class Door063ShakePhone : MonoBehaviour
             float z = acceleration.z;
             // This is the size of the acceleration in g. At rest it is about 1 (gravity), so a
             // threshold of 2 needs a real shake.
-            float shakeSate = Mathf.Sqrt(x * x + y * y + z * z);
+            float magnitude = Mathf.Sqrt(x * x + y * y + z * z);
 
-            if (shakeSate >= shakeSensivity)
+            if (magnitude >= shakeSensitivity)
             {
                 DropBalalaika();
             }

@@ -53,13 +53,13 @@ public class Door065Mug : MonoBehaviour
 	
     void HideGoblin()
     {
-        foreach (GameObject items in itemsForHide)
+        foreach (GameObject item in itemsForHide)
         {
             // The lambda uses the loop variable. In C# 5 and later, foreach gives each pass its
             // own copy, so every callback hides its own object.
-            LeanTween.alpha(items, 0f, 0.5f).setOnComplete(() =>
+            LeanTween.alpha(item, 0f, 0.5f).setOnComplete(() =>
             {
-                items.SetActive(false);
+                item.SetActive(false);
             });
         }
         // The key can only be picked up once the goblin starts fading out.

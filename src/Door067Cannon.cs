@@ -95,13 +95,13 @@ public class Door067Cannon : tk2dUIBaseItemControl
 
 	private Vector3 CalculateNewPos()
 	{
-		Vector3 t = uiItem.Touch.position;
+		Vector3 touchPos = uiItem.Touch.position;
 		Camera cam = tk2dUIManager.Instance.GetUICameraForControl(gameObject);
-		Vector3 tRayOrigin = -cam.ScreenToWorldPoint(new Vector3(t.z, t.x, t.y))/5;
+		Vector3 angles = -cam.ScreenToWorldPoint(new Vector3(touchPos.z, touchPos.x, touchPos.y))/5;
 
-		tRayOrigin += offset;
+		angles += offset;
 
-		return tRayOrigin;
+		return angles;
 	}
 	
 	public void ButtonDown()
@@ -112,10 +112,10 @@ public class Door067Cannon : tk2dUIBaseItemControl
 		tk2dUIManager.Instance.OnInputUpdate += UpdateBtnPosition;
 		isBtnActive = true;
 		offset = Vector3.zero;
-		Vector3 tNewPos = CalculateNewPos();		
+		Vector3 angles = CalculateNewPos();		
 		// The offset makes the first computed angle equal the current one, so grabbing the cannon
 		// does not make it jump.
-		offset = transform.eulerAngles - tNewPos;
+		offset = transform.eulerAngles - angles;
 	}
 	
 	public void ButtonRelease()

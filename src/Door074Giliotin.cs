@@ -95,7 +95,7 @@ public class Door074Giliotin : MonoBehaviour {
 					isUsed = false;
 					text.GetComponent<tk2dSprite> ().SetSprite ("YouLose");
 					blood.SetActive (true);
-					HideBloob ();
+					HideBlood ();
 					AudioSource.PlayClipAtPoint (gameManager.sndBlow, Camera.main.transform.position);
 				} else {
 					isUsed = false;
@@ -119,7 +119,7 @@ public class Door074Giliotin : MonoBehaviour {
     /// Fades the blood, lifts the blade back to 2.8 and restores full blood alpha so the next loss
     /// shows it again.
     /// </summary>
-    void HideBloob() {
+    void HideBlood() {
         LeanTween.alpha(blood, 0, 1).setOnComplete(()=> {
             isUsedBlade = false;
             LeanTween.moveLocalY(blade, 2.8f, 1f).setOnComplete(()=> {

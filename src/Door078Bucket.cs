@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class Door078Bucket : MonoBehaviour {
     public GameObject shadow;
-    private Vector2 transforms;
+    private Vector2 startPosition;
     private GameManager gameManager;
     public bool isUsed;
 
         // Use this for initialization
     void Start(){
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
-        transforms = gameObject.transform.position;
+        startPosition = gameObject.transform.position;
     }
 
     public void OnDown () {
@@ -23,7 +23,7 @@ public class Door078Bucket : MonoBehaviour {
             GetComponent<Collider>().enabled = false;
             // Duration grows with how far the bucket was dragged from its start, at 3 units a
             // second: 6 units away gives 2 s. Its collider stays off until it lands.
-            LeanTween.moveLocalY(gameObject, -3.4f, Vector2.Distance(transforms, gameObject.transform.position) / 3f).setOnComplete(() => {
+            LeanTween.moveLocalY(gameObject, -3.4f, Vector2.Distance(startPosition, gameObject.transform.position) / 3f).setOnComplete(() => {
                 AudioSource.PlayClipAtPoint(gameManager.sndTick, Camera.main.transform.position);
                 shadow.SetActive(true);
                 GetComponent<Collider>().enabled = true;

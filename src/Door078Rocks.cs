@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Door078Rocks : MonoBehaviour
 {
-	private Vector2 transforms;
+	private Vector2 startPosition;
 	
 	private GameManager gameManager;
 	
@@ -15,7 +15,7 @@ public class Door078Rocks : MonoBehaviour
 	private void Start()
 	{
 		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
-		transforms = gameObject.transform.position;
+		startPosition = gameObject.transform.position;
 	}
 
 	public void OnDown ()
@@ -28,7 +28,7 @@ public class Door078Rocks : MonoBehaviour
 		GetComponent<Collider>().enabled = false;
 		// Tween time scales with distance from the start position, e.g. 1.5 units away takes 0.5
 		// s.
-		LeanTween.moveLocalY(gameObject, dropPositoin, Vector2.Distance(transforms, gameObject.transform.position) / 3f).setOnComplete(() =>
+		LeanTween.moveLocalY(gameObject, dropPositoin, Vector2.Distance(startPosition, gameObject.transform.position) / 3f).setOnComplete(() =>
 		{
 			AudioSource.PlayClipAtPoint(gameManager.sndTick, Camera.main.transform.position);
 			// Collider is re-enabled on landing so the rock can be dragged again.
