@@ -83,7 +83,7 @@ public class Door080Controller : MonoBehaviour
 
     void OpenThisDoor()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             controller.OpenDoor();
 

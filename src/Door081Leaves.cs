@@ -20,7 +20,7 @@ public class Door081Leaves : MonoBehaviour {
 
 	public void OnClick()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
 		{
 			if (gameManager.GetInventoryController().GetActiveItem() != null && gameManager.GetInventoryController().GetActiveItem().gameObject.name.Equals("Machete"))
 			{

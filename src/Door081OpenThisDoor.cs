@@ -18,7 +18,7 @@ public class Door081OpenThisDoor : MonoBehaviour {
 
 	public void OpenThisDoor()
 	{
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             GetComponent<Collider>().enabled = false;
             controller.tutorialAnimator.SetInteger("State", 0);

@@ -35,7 +35,7 @@ public class Door082Controller : MonoBehaviour {
 			{
 				item.GetComponent<Collider>().enabled = false;
 			}
-            if (gameManager.GetDoorState() == 0)
+            if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
             {
                 controller.OpenDoor();
 

@@ -33,7 +33,7 @@ public class Door083KeyboardButton : tk2dUIBaseItemControl {
 
 	public void Clicked()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
 		{
 			AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Camera.main.transform.position);
 			keyboardController.ToggleKeyboard();

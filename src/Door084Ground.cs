@@ -24,7 +24,7 @@ public class Door084Ground : MonoBehaviour
     /// </summary>
     public void HideToGround()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             AudioSource.PlayClipAtPoint(gameManager.sndClick, Camera.main.transform.position);
             if (gameManager.GetInventoryController().GetActiveItem() != null)

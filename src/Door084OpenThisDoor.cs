@@ -14,7 +14,7 @@ public class Door084OpenThisDoor : MonoBehaviour
 
     public void OpenThisDoor()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             // Only the exact name "Key" is accepted, not "Key(Clone)". The key is used up before
             // the door opens.

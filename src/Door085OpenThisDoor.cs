@@ -13,7 +13,7 @@ public class Door085OpenThisDoor : MonoBehaviour {
 
     public void OpenThisDoor()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             // Only an item named exactly "Key" opens the door. The tutorial hint is cleared first.
             if (gameManager.GetInventoryController().GetActiveItem() != null && gameManager.GetInventoryController().GetActiveItem().gameObject.name.Equals("Key"))

@@ -16,7 +16,7 @@ public class Door085Tea : MonoBehaviour {
 
 	public void MakeTea()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
 		{
 			// The item name must match exactly as written here.
 			if (gameManager.GetInventoryController().GetActiveItem() != null && gameManager.GetInventoryController().GetActiveItem().gameObject.name.Equals("TeatopBlue"))

@@ -20,7 +20,7 @@ public class Door085TeapotMetall : MonoBehaviour {
 
 	public void ClickTeapotMetall()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
 		{
             // There are three cases. TeapotMetallItem is placed only while the water is hidden and
             // the hand still exists. Hand is attached with no other condition. An empty-handed

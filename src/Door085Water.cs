@@ -13,7 +13,7 @@ public class Door085Water : MonoBehaviour {
 
 	public void ClickWater()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
 		{
 			if (gameManager.GetInventoryController().GetActiveItem() != null && gameManager.GetInventoryController().GetActiveItem().gameObject.name.Equals("TeapotMetallItem"))
 			{

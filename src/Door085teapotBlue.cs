@@ -15,7 +15,7 @@ public class Door085teapotBlue : MonoBehaviour {
 
 	public void ClickTeapotBlue()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {  
             // Using the TeapotMetall item here fades in the smoke. Only after that fade is
             // PickedItem enabled, so this teapot cannot be collected earlier.

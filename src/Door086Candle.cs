@@ -30,7 +30,7 @@ public class Door086Candle : MonoBehaviour
  
     public void MakeFire()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             var activeItem = gameManager.GetInventoryController().GetActiveItem();
             if (activeItem != null && activeItem.gameObject.name.Equals("MatchBox") && windowController.isClosed && !isActive)

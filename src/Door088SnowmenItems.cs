@@ -22,7 +22,7 @@ public class Door088SnowmenItems : MonoBehaviour
 	public void AddedItems()
     {
         // Items are accepted only while the door state is 0.
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             var activeItem = gameManager.GetInventoryController().GetActiveItem();
             // Names must match the item GameObject names exactly; the comparison is

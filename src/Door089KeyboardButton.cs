@@ -34,7 +34,7 @@ public class Door089KeyboardButton : tk2dUIBaseItemControl
     public void Clicked()
 	{
         // Ignored once the door state is non-zero.
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             AudioSource.PlayClipAtPoint(gameManager.sndBeep2,Camera.main.transform.position);
             keyboardController.ToggleKeyboard();

@@ -18,7 +18,7 @@ public class Door090Bucket : MonoBehaviour
     /// </summary>
     public void AddedBucket()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             var activeItem = gameManager.GetInventoryController().GetActiveItem();
             if (activeItem != null && activeItem.gameObject.name.Equals("BucketItem"))

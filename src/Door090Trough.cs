@@ -20,7 +20,7 @@ public class Door090Trough : MonoBehaviour
 	/// </summary>
 	public void AddedWater()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             var activeItem = gameManager.GetInventoryController().GetActiveItem();
             if (activeItem != null && activeItem.gameObject.name.Equals("Bucket"))

@@ -16,7 +16,7 @@ public class Door091OpenThisDoor : MonoBehaviour
     /// </summary>
     public void OpenThisDoor()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem key = gameManager.GetInventoryController().GetActiveItem();
 

@@ -34,7 +34,7 @@ public class Door092KeyboardButton : tk2dUIBaseItemControl
     /// </summary>
     public void Clicked()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Camera.main.transform.position);
             keyboardController.ToggleKeyboard();

@@ -18,7 +18,7 @@ public class Door092Light : MonoBehaviour
     /// </summary>
     public void OnDown()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             if (!lever.GetComponent<Collider>().enabled)
             {

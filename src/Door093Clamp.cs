@@ -16,7 +16,7 @@ public class Door093Clamp : MonoBehaviour
     /// </summary>
     public void ClickClamp()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem clampItem = gameManager.GetInventoryController().GetActiveItem();
 

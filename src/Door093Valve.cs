@@ -24,7 +24,7 @@ public class Door093Valve : MonoBehaviour
 
     public void ClickValve() 
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             switch (i)
             {
@@ -96,7 +96,7 @@ public class Door093Valve : MonoBehaviour
     /// </summary>
     public void OpenThisDoor()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             controller.OpenDoor();
             

@@ -21,7 +21,7 @@ public class Door094ClearGraffity : MonoBehaviour
     /// </summary>
     public void OnDownButton()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem rag = gameManager.GetInventoryController().GetActiveItem();
 

@@ -18,7 +18,7 @@ public class Door095Heck : MonoBehaviour
     /// </summary>
     public void TakeTicket()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem key = gameManager.GetInventoryController().GetActiveItem();
 

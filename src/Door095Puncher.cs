@@ -19,7 +19,7 @@ public class Door095Puncher : MonoBehaviour
     /// </summary>
     public void AddedTicket()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem ticket = gameManager.GetInventoryController().GetActiveItem();
 

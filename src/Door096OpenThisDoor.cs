@@ -17,7 +17,7 @@ public class Door096OpenThisDoor : MonoBehaviour {
     /// key is used up.
     /// </summary>
     public void OpenThisDoor() {
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
             PickedItem item = gameManager.GetInventoryController().GetActiveItem();
             if (item != null && item.gameObject.name.Equals("Key")) {
                 controller.tutorialAnimator.SetInteger("State", 0);

@@ -29,7 +29,7 @@ public class Door097KeyboardButton : tk2dUIBaseItemControl {
     public void Clicked() {
 
         // Open keyboard.
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
             AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Camera.main.transform.position);
             keyboardController.ToggleKeyboard();
         }

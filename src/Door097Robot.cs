@@ -20,7 +20,7 @@ public class Door097Robot : MonoBehaviour {
     /// is shown and the flicker starts a second later.
     /// </summary>
     public void AddedBattery() {
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
             PickedItem item = gameManager.GetInventoryController().GetActiveItem();
             if (item != null && item.gameObject.name.Equals("BatteryItem")) {
                 AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Camera.main.transform.position);

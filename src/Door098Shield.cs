@@ -14,7 +14,7 @@ public class Door098Shield : MonoBehaviour
     public void OpenShield()
     {
         // Interaction only counts while the door state is 0; any other state ignores the tap.
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 

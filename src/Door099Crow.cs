@@ -14,7 +14,7 @@ public class Door099Crow : MonoBehaviour
 	
 	public void TouchCrow()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem stone = gameManager.GetInventoryController().GetActiveItem();
 

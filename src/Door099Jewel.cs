@@ -12,7 +12,7 @@ public class Door099Jewel : MonoBehaviour
 
     public void OpenThisDoor()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 

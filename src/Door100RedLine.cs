@@ -21,7 +21,7 @@ public class Door100RedLine : MonoBehaviour {
     /// and stays active.
     /// </summary>
     public void CutRedLine() {
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed) {
             PickedItem item = gameManager.GetInventoryController().GetActiveItem();
             if (item != null && item.gameObject.name.Equals("Scissors")) {
                 controller.tutorialAnimator.SetInteger("State", 0);

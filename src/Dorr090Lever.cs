@@ -18,7 +18,7 @@ public class Dorr090Lever : MonoBehaviour
 	/// </summary>
 	public void AddedLever()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
             var activeItem = gameManager.GetInventoryController().GetActiveItem();
             if (activeItem != null && activeItem.gameObject.name.Equals("LeverItem"))
