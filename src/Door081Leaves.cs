@@ -5,7 +5,7 @@ public class Door081Leaves : MonoBehaviour {
 	public RoomController controller;
 	private GameManager gameManager;
 
-	private int i;
+	private int chops;
 	private float startPos;
 
 	public Door081OpenThisDoor doorController;
@@ -31,7 +31,7 @@ public class Door081Leaves : MonoBehaviour {
 					{
 						// The count rises only after the swing-back finishes. Quick repeated
 						// clicks start overlapping tweens, and each one still adds one.
-						i++;
+						chops++;
 						Check();
 					});
 				});
@@ -41,7 +41,7 @@ public class Door081Leaves : MonoBehaviour {
 
 	private void Check()
 	{
-		if (i >= 2)
+		if (chops >= 2)
 		{
 			// The second chop removes the leaf. CheckLeaves runs after SetActive(false), so this
 			// leaf already reads as inactive.

@@ -4,7 +4,7 @@ public class Door082Centerpic : MonoBehaviour {
 
 	public Door082Controller doorController;
 
-	private float i;
+	private float timer;
 
 	private int sprite;
 
@@ -22,19 +22,19 @@ public class Door082Centerpic : MonoBehaviour {
 		// The center picture stops changing once isRight is set.
 		if (gameManager.GetActiveRoomId() == 82 && !doorController.isRight)
 		{
-			i += 1f * Time.deltaTime;
-			if (i >= 1f)
+			timer += 1f * Time.deltaTime;
+			if (timer >= 1f)
 			{
 				// The int overload of Random.Range excludes the upper bound, so this picks Pict1
 				// to Pict5.
 				sprite = Random.Range(1, 6);
-				ChandeCenterPic();
-				i = 0;
+				ChangeCenterPic();
+				timer = 0;
 			}
 		}
 	}
 
-	private void ChandeCenterPic()
+	private void ChangeCenterPic()
 	{
 		GetComponent<tk2dSprite>().SetSprite("Pict" + sprite.ToString());
 	}

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Door082ChangePic : MonoBehaviour {
 
 	public int switches;
-	private float i;
+	private float timer;
 
 	public tk2dSprite centerPic;
 
@@ -61,11 +61,11 @@ public class Door082ChangePic : MonoBehaviour {
 		// Cycling stops once the shared match count reaches 5.
 		if (gameManager.GetActiveRoomId() == 82 && doorController.i < 5)
 		{
-			i += 1f * Time.deltaTime;
-			if (i >= 1f)
+			timer += 1f * Time.deltaTime;
+			if (timer >= 1f)
 			{
 				ChangePic();
-				i = 0;
+				timer = 0;
 			}
 		}
 	}

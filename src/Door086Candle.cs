@@ -39,10 +39,7 @@ public class Door086Candle : MonoBehaviour
                 controller.tutorialAnimator.SetInteger("State",0);
                 activeItem.Deselect();
                 AudioSource.PlayClipAtPoint(gameManager.sndMatches,Camera.main.transform.position);
-                LeanTween.alpha(flame, 1f, .5f).setOnComplete(() =>
-                {
-                   
-                });
+                LeanTween.alpha(flame, 1f, .5f);
                 heck.SetActive(true);
                 LeanTween.alpha(heck, 1f, .5f).setOnComplete(() =>
                 {

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Door088SlideBall : MonoBehaviour
 {
  
-    private Vector2 transforms;
+    private Vector2 startPosition;
 
     private GameManager gameManager;
 
@@ -13,7 +13,7 @@ public class Door088SlideBall : MonoBehaviour
     {
         gameManager = GameObject.FindGameObjectWithTag ("GameManager").GetComponent<GameManager>();
         // The start position is taken once here. Every fall's duration is measured from it.
-        transforms = transform.position;
+        startPosition = transform.position;
     }
 	
 	
@@ -28,7 +28,7 @@ public class Door088SlideBall : MonoBehaviour
         GetComponent<Collider>().enabled = false;
         // Duration is distance from the start divided by 3, so a release 1.5 units away falls for
         // 0.5 s. The collider is off while falling.
-        LeanTween.moveLocalY(gameObject, dropPositoin,Vector2.Distance(transforms,transform.position)/3).setOnComplete(() =>
+        LeanTween.moveLocalY(gameObject, dropPositoin,Vector2.Distance(startPosition,transform.position)/3).setOnComplete(() =>
         {
             AudioSource.PlayClipAtPoint(gameManager.sndTick,Camera.main.transform.position);
             GetComponent<Collider>().enabled = true;

@@ -137,12 +137,12 @@ public class Door090RotateLever : tk2dUIBaseItemControl
         }
         isBtnActive = true;
 
-        // The offset is zeroed first so tempPos is the raw value. The saved offset then makes the
+        // The offset is zeroed first so angles holds the raw value. The saved offset then makes the
         // first update equal the current angle, so the lever does not jump.
         offset = Vector3.zero;
-        Vector3 tempPos = CalculateNewPos();
+        Vector3 angles = CalculateNewPos();
 
-        offset = transform.eulerAngles - tempPos;
+        offset = transform.eulerAngles - angles;
     }
 
     public void ButtonRelease()

@@ -48,9 +48,9 @@ public class Door090ShakePhone : MonoBehaviour
             float x = acceleration.x;
             float y = acceleration.y;
             float z = acceleration.z;
-            float accelerationSquareRoot = Mathf.Sqrt(x*x+y*y+z*z);
+            float magnitude = Mathf.Sqrt(x*x+y*y+z*z);
 
-            if(accelerationSquareRoot >= shakeDetectionThreshold){
+            if(magnitude >= shakeDetectionThreshold){
                 DropBucket();
             }
         }

@@ -64,7 +64,7 @@ public class Door091Mouth : tk2dUIBaseItemControl
             gameObject.GetComponent<Collider>().enabled = false;
             ButtonRelease();
             controller.tutorialAnimator.SetInteger("State", 0);
-            LeanTween.rotateZ(gameObject, 00, 0.5f).setOnComplete(
+            LeanTween.rotateZ(gameObject, 0, 0.5f).setOnComplete(
                 () => {
                     key.GetComponent<Collider>().enabled = true;
                     AudioSource.PlayClipAtPoint(gameManager.sndBeep, Camera.main.transform.position);

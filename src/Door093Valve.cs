@@ -14,7 +14,7 @@ public class Door093Valve : MonoBehaviour
     /// Valve step: 1 fits the valve, 2 turns it to stop the steam, 3 turns it back after clamping.
     /// It only moves forward.
     /// </summary>
-    private int i = 1;
+    private int step = 1;
 
     // Use this for initialization
     void Start ()
@@ -26,7 +26,7 @@ public class Door093Valve : MonoBehaviour
     {
         if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
-            switch (i)
+            switch (step)
             {
                 case 1:
                     {
@@ -37,7 +37,7 @@ public class Door093Valve : MonoBehaviour
                             AudioSource.PlayClipAtPoint(gameManager.sndClick, Camera.main.transform.position);
                             gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
                             gameObject.GetComponent<Renderer>().enabled = true;
-                            i++;
+                            step++;
                         }
                         break;
                     }
@@ -62,7 +62,7 @@ public class Door093Valve : MonoBehaviour
                             // The particles stop at once while the steam sprite is still fading.
                             steamParticles.SetActive(false);
 
-                            i++;
+                            step++;
                         }
                         break;
                     }
@@ -74,7 +74,7 @@ public class Door093Valve : MonoBehaviour
                         {
                             AudioSource.PlayClipAtPoint(gameManager.sndClick, Camera.main.transform.position);
                             controller.tutorialAnimator.SetInteger("State", 0);
-                            LeanTween.rotateZ(gameObject, 00, 0.5f).setOnComplete(delegate
+                            LeanTween.rotateZ(gameObject, 0, 0.5f).setOnComplete(delegate
                             {
                                 AudioSource.PlayClipAtPoint(gameManager.sndBeep, Camera.main.transform.position);
 

@@ -20,9 +20,9 @@ public class Door095Heck : MonoBehaviour
     {
         if (gameManager.GetDoorState() == GameManager.DoorState.Closed)
         {
-            PickedItem key = gameManager.GetInventoryController().GetActiveItem();
+            PickedItem ticket = gameManager.GetInventoryController().GetActiveItem();
 
-            if (key != null && key.gameObject.name.Equals("TicketInPuncher"))
+            if (ticket != null && ticket.gameObject.name.Equals("TicketInPuncher"))
             {
                 controller.tutorialAnimator.SetInteger("State", 0);
 

@@ -75,8 +75,8 @@ public class Door095Lever : tk2dUIBaseItemControl
                 ticket.GetComponent<PickedItem>().enabled = true;
                 GetComponent<Collider>().enabled = false;
                 // The sprite swap and auto-click happen 0.5 s later. Invoke finds the method by
-                // the string "Time", so renaming it breaks this without a compile error.
-                Invoke("Time", 0.5f);
+                // the string "UseTicket", so renaming it breaks this without a compile error.
+                Invoke("UseTicket", 0.5f);
                 ticket.GetComponent<PickedItem>().stateOnSelect = 6;
                 ticket.GetComponent<PickedItem>().stateOnPickup = 5;
                 ticket.GetComponent<PickedItem>().stateOnDeselect = 5;
@@ -87,7 +87,7 @@ public class Door095Lever : tk2dUIBaseItemControl
         }
     }
 
-    void Time()
+    void UseTicket()
     {
         ticket.GetComponent<tk2dSprite>().SetSprite("TicketUsed");
         ticket.GetComponent<PickedItem>().Click();

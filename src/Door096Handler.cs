@@ -41,7 +41,7 @@ public class Door096Handler : MonoBehaviour {
             
             mousePosition = Input.mousePosition;
             mousePosition = Camera.main.ScreenToWorldPoint(mousePosition);
-            angle = Vector2.Angle(Vector2.right, (Vector2)(mousePosition - transform.position));
+            angle = Vector2.Angle(Vector2.right, mousePosition - transform.position);
             // Vector2.Angle is unsigned (0 to 180), so the side of the pivot the pointer is on
             // picks the sign. The +85 offsets it, e.g. pointer straight right gives z = 85.
             transform.eulerAngles = new Vector3(0, 0, transform.position.y < mousePosition.y ? angle + 85 : -angle + 85); // Rotation safe down.

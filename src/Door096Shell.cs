@@ -41,7 +41,7 @@ public class Door096Shell : tk2dUIBaseItemControl {
         if (isBtnActive)
         {
             // Instance__NoCreate keeps teardown from creating a UI manager.
-            if ((tk2dUIManager.Instance__NoCreate != null))
+            if (tk2dUIManager.Instance__NoCreate != null)
             {
                 tk2dUIManager.Instance.OnInputUpdate -= UpdateBtnPosition;
             }
@@ -92,7 +92,7 @@ public class Door096Shell : tk2dUIBaseItemControl {
     public void ButtonDown()
     {
         // Guard against subscribing the update handler twice.
-        if (!(isBtnActive))
+        if (!isBtnActive)
         {
             tk2dUIManager.Instance.OnInputUpdate += UpdateBtnPosition;
         }

@@ -39,7 +39,7 @@ public class Door096SlidePicture : tk2dUIBaseItemControl {
         if (isBtnActive)
         {
             // Instance__NoCreate keeps teardown from creating a UI manager.
-            if ((tk2dUIManager.Instance__NoCreate != null))
+            if (tk2dUIManager.Instance__NoCreate != null)
             {
                 tk2dUIManager.Instance.OnInputUpdate -= UpdateBtnPosition;
             }
@@ -89,7 +89,7 @@ public class Door096SlidePicture : tk2dUIBaseItemControl {
 
     public void ButtonDown()
     {
-        if (!(isBtnActive))
+        if (!isBtnActive)
         {
             tk2dUIManager.Instance.OnInputUpdate += UpdateBtnPosition;
         }

@@ -42,7 +42,7 @@ public class Door098Bush : tk2dUIBaseItemControl {
         if (isBtnActive)
         {
             // Instance__NoCreate keeps teardown from creating a UI manager.
-            if ((tk2dUIManager.Instance__NoCreate != null))
+            if (tk2dUIManager.Instance__NoCreate != null)
             {
                 tk2dUIManager.Instance.OnInputUpdate -= UpdateBtnPosition;
             }
@@ -91,7 +91,7 @@ public class Door098Bush : tk2dUIBaseItemControl {
 
     public void ButtonDown()
     {
-        if (!(isBtnActive))
+        if (!isBtnActive)
         {
             tk2dUIManager.Instance.OnInputUpdate += UpdateBtnPosition;
         }

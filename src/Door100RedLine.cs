@@ -27,9 +27,7 @@ public class Door100RedLine : MonoBehaviour {
                 controller.tutorialAnimator.SetInteger("State", 0);
                 AudioSource.PlayClipAtPoint(gameManager.sndMagic, Camera.main.transform.position);
                 gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
-                LeanTween.alpha(this.gameObject, 0, 0.5f).setOnComplete(() => {
-                    
-                });
+                LeanTween.alpha(this.gameObject, 0, 0.5f);
             }
         } 
     }
